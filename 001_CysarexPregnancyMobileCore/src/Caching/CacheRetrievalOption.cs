@@ -1,0 +1,9 @@
+namespace Cysarex.Pregnancy.Mobile.Core.Caching
+{
+    public enum CacheRetrievalOption
+    {
+        Never,
+        Always,
+        OnlyWhenOffline
+    }
+}

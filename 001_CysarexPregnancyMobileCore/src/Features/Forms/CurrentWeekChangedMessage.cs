@@ -1,0 +1,10 @@
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Forms
+{
+    public class CurrentWeekChangedMessage
+    {
+        public CurrentWeekChangedMessage()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Nav
+{
+    public class LogoutMessage
+    {
+        public LogoutMessage()
+        {
+
+        }
+    }
+}

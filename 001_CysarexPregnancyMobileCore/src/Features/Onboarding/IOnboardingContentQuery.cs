@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using Torvevik.Core.Common.Queries;
+using Cysarex.Pregnancy.Shared.Contents;
+
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Onboarding
+{
+    public interface IOnboardingContentQuery : IQuery<List<ContentDto>>
+    {
+        Dictionary<string, string> Responses { get; }
+    }
+}

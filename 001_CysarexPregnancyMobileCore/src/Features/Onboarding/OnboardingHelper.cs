@@ -1,0 +1,17 @@
+using System;
+
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Onboarding
+{
+    public static class OnboardingHelper
+    {
+        public static DateTime DueDateFromConception(this DateTime conceptionDate)
+        {
+            return conceptionDate.AddDays(40 * 7 - 14);
+        }
+
+        public static DateTime DueDateFromLastPeriod(this DateTime lastPeriodDate)
+        {
+            return lastPeriodDate.AddDays(40 * 7);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Feeding;
+using Cysarex.Pregnancy.Mobile.Core.Mediator;
+using Cysarex.Pregnancy.Mobile.Core.Pages.Subscription;
+using Cysarex.Pregnancy.Shared.Purchase;
+
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Feeding
+{
+    public class FeedingLogEmptyState : IEmptyState<FeedingSession>
+    {
+        public string ImageName => "breastfeedingLog";
+        public string Message => "Use this tool to log and track your baby’s feeding times.";
+        public string ButtonText => "Add Feeding Entry";
+        public bool ShowModal => false;
+    }
+}

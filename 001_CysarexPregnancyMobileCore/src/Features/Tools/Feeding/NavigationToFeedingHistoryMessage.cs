@@ -1,0 +1,6 @@
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Feeding
+{
+    public class NavigationToFeedingHistoryMessage
+    {
+    }
+}

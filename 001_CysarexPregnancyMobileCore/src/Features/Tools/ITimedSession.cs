@@ -1,0 +1,11 @@
+using Torvevik.Core.Common.Data;
+using System;
+
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools
+{
+    public interface ITimedSession
+    {
+        DateTime Start { get; set; }
+        DateTime? End { get; set; }
+    }
+}

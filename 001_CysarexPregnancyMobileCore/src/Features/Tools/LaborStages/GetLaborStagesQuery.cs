@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+using Envoc.Core.Common.Queries;
+
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.LaborStages
+{
+    public class GetLaborStagesQuery : IQuery<List<LaborStage>>
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Logs
+{
+    public class ToolValueChanged
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Medication
+{
+	public class ApprovedMedication
+	{
+		public ApprovedMedication()
+		{ }
+	}
+}

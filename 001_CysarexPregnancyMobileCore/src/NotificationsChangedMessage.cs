@@ -1,0 +1,6 @@
+namespace Cysarex.Pregnancy.Mobile.Core
+{
+    public class NotificationsChangedMessage
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using Android.Graphics;
+
+namespace Cysarex.Pregnancy.Mobile.Droid.Helpers
+{
+    public static class BitmapHelper
+    {
+        public static Bitmap GenerateScaledBitmapWithRetryFromPath(string path, BitmapFactory.Options options)
+        {
+            Bitmap inBitmap;
+            try
+            {
+                inBitmap = BitmapFactory.DecodeFile(path, options);
+            }
+            catch (Exception)
+            {
+                options.InSampleSize = options.InSampleSize + 1;
+                return GenerateScaledBitmapWithRetryFromPath(path, options);
+            }
+            return inBitmap;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Cysarex.Pregnancy.Shared.Common
+{
+  public interface ISortable
+  {
+    int SortOrder { get; set; }
+  }
+}

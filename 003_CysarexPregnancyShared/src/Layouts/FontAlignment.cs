@@ -1,0 +1,9 @@
+namespace Cysarex.Pregnancy.Shared.Layouts
+{
+    public enum FontAlignment
+    {
+        Left,
+        Center,
+        Right
+    }
+}

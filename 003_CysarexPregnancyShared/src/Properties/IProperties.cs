@@ -1,0 +1,7 @@
+namespace Cysarex.Pregnancy.Shared.Properties
+{
+  public interface IProperties
+  {
+    string Type { get; set; }
+  }
+}
