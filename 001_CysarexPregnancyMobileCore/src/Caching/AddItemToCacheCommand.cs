@@ -1,4 +1,4 @@
-using Torvevik.Core.Common.Commands;
+using Envoc.Core.Common.Commands;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Caching
 {

@@ -1,4 +1,4 @@
-using Torvevik.Core.Common.Commands;
+using Envoc.Core.Common.Commands;
 using System;
 using System.Linq;
 using Cysarex.Pregnancy.Mobile.Core.Data;

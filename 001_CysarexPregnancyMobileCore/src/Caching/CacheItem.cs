@@ -1,5 +1,5 @@
 using System;
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Data;
 using SQLite;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Caching

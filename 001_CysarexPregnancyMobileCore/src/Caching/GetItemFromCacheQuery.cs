@@ -1,4 +1,4 @@
-using Torvevik.Core.Common.Queries;
+using Envoc.Core.Common.Queries;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Caching
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Torvevik.Core.Common.Queries;
+using Envoc.Core.Common.Queries;
 using Newtonsoft.Json;
 using Cysarex.Pregnancy.Mobile.Core.Data;
 

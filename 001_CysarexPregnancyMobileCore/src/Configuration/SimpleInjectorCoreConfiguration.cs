@@ -1,6 +1,6 @@
 using System.Reflection;
-using Torvevik.Core.Common.Commands;
-using Torvevik.Core.Common.Queries;
+using Envoc.Core.Common.Commands;
+using Envoc.Core.Common.Queries;
 using SimpleInjector;
 using Cysarex.Pregnancy.Mobile.Core.Features.Sections;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools;
@@ -23,13 +23,13 @@ namespace Cysarex.Pregnancy.Mobile.Core.Configuration
             container.Register<IApiService>(() => new ApiService(
                 AppSettings.ApiUrl,
                 container.GetInstance<PlatformServices.IAlertView>(),
-                container.GetInstance<Torvevik.Core.Common.Mediator.IMediator>(), 
+                container.GetInstance<Envoc.Core.Common.Mediator.IMediator>(), 
                 container.GetInstance<ILogger>()));
 
             container.Register<IClassApiService>(() => new ClassApiService(
                 AppSettings.ClassApiUrl,
                 container.GetInstance<PlatformServices.IAlertView>(),
-                container.GetInstance<Torvevik.Core.Common.Mediator.IMediator>(),
+                container.GetInstance<Envoc.Core.Common.Mediator.IMediator>(),
                 container.GetInstance<ILogger>()));
 
             container.RegisterSingleton<IAsyncMediator>(() => new AsyncMediator(container.GetInstance));

@@ -1,6 +1,6 @@
 using SQLite;
 using System.Linq;
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Data;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Data
 {

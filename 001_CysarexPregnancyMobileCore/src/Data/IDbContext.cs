@@ -1,4 +1,4 @@
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Data;
 using System.Linq;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Data

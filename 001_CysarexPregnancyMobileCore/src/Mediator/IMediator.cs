@@ -1,8 +1,8 @@
 using System;
 using System.Threading.Tasks;
-using Torvevik.Core.Common.Commands;
-using Torvevik.Core.Common.Mediator;
-using Torvevik.Core.Common.Queries;
+using Envoc.Core.Common.Commands;
+using Envoc.Core.Common.Mediator;
+using Envoc.Core.Common.Queries;
 using Cysarex.Pregnancy.Mobile.Core.Caching;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Mediator

@@ -1,6 +1,6 @@
 using Cysarex.Pregnancy.Shared.Common;
 using Cysarex.Pregnancy.Shared.Properties;
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Data;
 
 namespace Cysarex.Pregnancy.Shared.Contents
 {

@@ -1,5 +1,5 @@
 using Cysarex.Pregnancy.Shared.Common;
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Data;
 
 namespace Cysarex.Pregnancy.Shared.Sections
 {

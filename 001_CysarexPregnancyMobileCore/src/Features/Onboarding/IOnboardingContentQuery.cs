@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Torvevik.Core.Common.Queries;
+using Envoc.Core.Common.Queries;
 using Cysarex.Pregnancy.Shared.Contents;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Features.Onboarding

@@ -1,4 +1,4 @@
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Data;
 using System;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Data;
 using Cysarex.Pregnancy.Mobile.Core.Features.Contents;
 using Cysarex.Pregnancy.Shared.Contents;
 

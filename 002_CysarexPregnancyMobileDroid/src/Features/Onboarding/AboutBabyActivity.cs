@@ -3,7 +3,7 @@ using Android.Content;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Torvevik.Core.Common.Commands;
+using Envoc.Core.Common.Commands;
 using Newtonsoft.Json;
 using Cysarex.Pregnancy.Mobile.Core.Features.Forms;
 using Cysarex.Pregnancy.Mobile.Droid.Configuration;

@@ -5,8 +5,8 @@
    */
   namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
   {
-      using Torvevik.Core.Common.Commands;
-      using Torvevik.Core.Common.Queries;
+      using Envoc.Core.Common.Commands;
+      using Envoc.Core.Common.Queries;
       using Cysarex.Pregnancy.Mobile.Core.Features.Sections;
       using Environment = System.Environment;
       using Cysarex.Pregnancy.Mobile.Core.Extensions;

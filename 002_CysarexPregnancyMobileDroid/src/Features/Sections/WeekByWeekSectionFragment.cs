@@ -1,5 +1,5 @@
 using AutoMapper;
-using Torvevik.Core.Common;
+using Envoc.Core.Common;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -12,7 +12,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
     using Core.Features.Forms;
     using Core.Features.Tools;
     using Core.Features.Tools.DiaperLog;
-    using Torvevik.Core.Common.Queries;
+    using Envoc.Core.Common.Queries;
     using Cysarex.Pregnancy.Mobile.Droid.Configuration;
     using Cysarex.Pregnancy.Shared.BabyLog;
     using AppActivity = Android.App.Activity;

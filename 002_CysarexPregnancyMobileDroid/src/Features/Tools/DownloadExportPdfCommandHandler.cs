@@ -9,8 +9,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
     using Core.Features.Tools.Logs;
     using Core.Network;
     using Core.PlatformServices;
-    using Torvevik.Core.Common.Commands;
-    using Torvevik.Core.Common.PubSub;
+    using Envoc.Core.Common.Commands;
+    using Envoc.Core.Common.PubSub;
 
     public class DownloadExportPdfCommandHandler :
         ICommandHandler<DownloadExportPdfCommand>

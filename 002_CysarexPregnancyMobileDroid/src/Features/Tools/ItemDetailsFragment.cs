@@ -1,8 +1,8 @@
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Torvevik.Core.Common.Commands;
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Commands;
+using Envoc.Core.Common.Data;
 using Cysarex.Pregnancy.Mobile.Core.Features.Nav;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools;
 using Cysarex.Pregnancy.Mobile.Droid.Features.Contents;

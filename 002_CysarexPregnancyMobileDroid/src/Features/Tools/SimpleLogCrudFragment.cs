@@ -7,7 +7,7 @@ using Cysarex.Pregnancy.Mobile.Core.Features.Tools;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Logs;
 using Cysarex.Pregnancy.Shared.Contents;
 using System;
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Data;
 
 namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 {

@@ -5,7 +5,7 @@ using Android.Widget;
 using Cysarex.Pregnancy.Mobile.Core.Features.Shared;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools;
 using Cysarex.Pregnancy.Mobile.Droid.PlatformServices;
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Data;
 using System;
 using System.Threading.Tasks;
 using System.Timers;

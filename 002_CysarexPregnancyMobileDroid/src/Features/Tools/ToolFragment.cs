@@ -4,7 +4,7 @@ using Android.Views;
 using Cysarex.Pregnancy.Mobile.Core.Features.Contents;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools;
 using Cysarex.Pregnancy.Mobile.Droid.Features.Shared;
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Data;
 using System;
 using System.Collections.Generic;
 using Plugin.LocalNotifications;

@@ -11,7 +11,7 @@ using Cysarex.Pregnancy.Mobile.Droid.Features.Contents;
 using Cysarex.Pregnancy.Mobile.Droid.Features.Nav;
 using Cysarex.Pregnancy.Mobile.Droid.Helpers;
 using Cysarex.Pregnancy.Shared.Contents;
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Data;
 using System;
 using System.Collections.Generic;
 using Android.Graphics;

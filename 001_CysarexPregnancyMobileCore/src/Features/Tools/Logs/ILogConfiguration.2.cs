@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Torvevik.Core.Common.Data;
+using Envoc.Core.Common.Data;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Logs
 {

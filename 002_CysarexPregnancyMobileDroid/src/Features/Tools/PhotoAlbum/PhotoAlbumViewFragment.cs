@@ -1,4 +1,4 @@
-using Torvevik.Core.Common.Queries;
+using Envoc.Core.Common.Queries;
 using Plugin.CurrentActivity;
 using System;
 using System.Linq;

@@ -5,7 +5,7 @@ using Android.Content;
 using Android.Support.V4.App;
 using Android.Support.V7.App;
 using Android.Views;
-using Torvevik.Core.Common.PubSub;
+using Envoc.Core.Common.PubSub;
 using Plugin.CurrentActivity;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
