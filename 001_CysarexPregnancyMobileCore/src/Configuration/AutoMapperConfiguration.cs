@@ -1,4 +1,5 @@
 using AutoMapper;
+using Newtonsoft.Json;
 using Cysarex.Pregnancy.Mobile.Core.Features.Contents;
 using Cysarex.Pregnancy.Mobile.Core.Features.Sections;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.PrenatalVisits;
@@ -32,6 +33,11 @@ namespace Cysarex.Pregnancy.Mobile.Core.Configuration
                 config.CreateMap<RadioProperties, RadioProperties>();
                 config.CreateMap<SectionNavProperties, SectionNavProperties>();
             });
+        }
+
+        private static IProperties GetProperties(Content content)
+        {
+            return (IProperties)JsonConvert.DeserializeObject(content.Properties, PropertiesHelper.GetImplementationType(content.Type));
         }
 
         private static IProperties GetProperties(ContentDto content)

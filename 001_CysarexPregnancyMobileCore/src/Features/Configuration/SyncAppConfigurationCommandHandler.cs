@@ -80,7 +80,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Configuration
                 context.DeleteWhere<FormResponse>(x => x.IsDefault);
                 context.DeleteAll<Section>();
                 context.DeleteAll<Content>();
-                context.DeleteAll<Layout>();
+                context.DeleteAll<Layouts.Layout>();
 
                 UpdateLayouts(config.Layouts);
                 UpdateForms(config.Forms);
@@ -99,7 +99,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Configuration
         {
             foreach (var layoutDto in layouts)
             {
-                var layout = new Layout { Key = layoutDto.Key, Template = layoutDto.Template };
+                var layout = new Layouts.Layout { Key = layoutDto.Key, Template = layoutDto.Template };
                 context.Save(layout);
             }
         }

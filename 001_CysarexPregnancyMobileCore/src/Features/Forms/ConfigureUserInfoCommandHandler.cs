@@ -1,5 +1,4 @@
 using Envoc.Core.Common.Commands;
-using Envoc.Core.Common.Messaging;
 using Envoc.Core.Common.PubSub;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using Envoc.Core.Common.Queries;
 using System.Linq;
 using Cysarex.Pregnancy.Mobile.Core.Data;
-using Cysarex.Pregnancy.Mobile.Core.ExtensionMethods;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Features.Sections
 {

@@ -1,7 +1,6 @@
 using Envoc.Core.Common.Commands;
 using Envoc.Core.Common.PubSub;
 using Cysarex.Pregnancy.Mobile.Core.Features.Contents;
-using Cysarex.Pregnancy.Shared.Auth;
 using Cysarex.Pregnancy.Shared.Common;
 using Cysarex.Pregnancy.Shared.Contents;
 using Cysarex.Pregnancy.Shared.Sections;

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using SQLite;
-using Cysarex.Pregnancy.Mobile.Core.Converters;
 using Cysarex.Pregnancy.Mobile.Core.Data;
 using Cysarex.Pregnancy.Shared.Common;
 using Cysarex.Pregnancy.Shared.Sections;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cysarex.Pregnancy.Mobile.Core;
-using Cysarex.Pregnancy.Mobile.Core.Models;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Features.WeekByWeek
 {

@@ -1,7 +1,5 @@
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Feeding;
 using Cysarex.Pregnancy.Mobile.Core.Mediator;
-using Cysarex.Pregnancy.Mobile.Core.Pages.Subscription;
-using Cysarex.Pregnancy.Shared.Purchase;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Feeding
 {

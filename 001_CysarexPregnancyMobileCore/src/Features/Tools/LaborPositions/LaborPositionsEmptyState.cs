@@ -1,5 +1,3 @@
-using Cysarex.Pregnancy.Shared.Purchase;
-
 namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.LaborPositions
 {
     public class LaborPositionsEmptyState : IEmptyState<LaborPosition>

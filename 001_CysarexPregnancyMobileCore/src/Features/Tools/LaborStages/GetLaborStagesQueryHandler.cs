@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Envoc.Core.Common.Queries;
-using Cysarex.Pregnancy.Mobile.Core.Images;
 using Cysarex.Pregnancy.Shared.Extensions;
 using Cysarex.Pregnancy.Shared.Layouts;
 

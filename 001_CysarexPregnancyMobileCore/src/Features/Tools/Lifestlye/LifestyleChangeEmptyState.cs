@@ -1,5 +1,3 @@
-using Cysarex.Pregnancy.Shared.Purchase;
-
 namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestlye
 {
     public class LifestyleChangeEmptyState : IEmptyState<LifestyleChange>

@@ -7,7 +7,6 @@ using System.Linq;
 using AutoMapper;
 using Envoc.Core.Common.Commands;
 using Cysarex.Pregnancy.Mobile.Core.Data;
-using Cysarex.Pregnancy.Shared.Data;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.WeightTracker
 {
