@@ -9,7 +9,735 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
+		public partial class Animation {
+			
+			// aapt resource value: 0x7f050000
+			public const int abc_fade_in = 2131034112;
+			
+			// aapt resource value: 0x7f050001
+			public const int abc_fade_out = 2131034113;
+			
+			// aapt resource value: 0x7f050002
+			public const int abc_slide_in_bottom = 2131034114;
+			
+			// aapt resource value: 0x7f050003
+			public const int abc_slide_in_left = 2131034115;
+			
+			// aapt resource value: 0x7f050004
+			public const int abc_slide_in_top = 2131034116;
+			
+			// aapt resource value: 0x7f050005
+			public const int abc_slide_out_right = 2131034117;
+			
+			// aapt resource value: 0x7f050006
+			public const int abc_slide_out_top = 2131034118;
+			
+			// aapt resource value: 0x7f050007
+			public const int fragment_backpage_enter = 2131034119;
+			
+			// aapt resource value: 0x7f050008
+			public const int fragment_backpage_exit = 2131034120;
+			
+			// aapt resource value: 0x7f050011
+			public const int slide_in_from_bottom = 2131034129;
+			
+			static Animation() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Animation() {
+			}
+		}
+		
+		public partial class Color {
+			
+			// aapt resource value: 0x7f0b0000
+			public const int BackgroundColorLavender = 2131427328;
+			
+			// aapt resource value: 0x7f0b0001
+			public const int RobinEggBlue = 2131427329;
+			
+			// aapt resource value: 0x7f0b0002
+			public const int black = 2131427330;
+			
+			// aapt resource value: 0x7f0b0003
+			public const int blueGrayLight = 2131427331;
+			
+			// aapt resource value: 0x7f0b0004
+			public const int blue_accent = 2131427332;
+			
+			// aapt resource value: 0x7f0b0005
+			public const int blue_menu_background = 2131427333;
+			
+			// aapt resource value: 0x7f0b0006
+			public const int colorAccentFont = 2131427334;
+			
+			// aapt resource value: 0x7f0b0007
+			public const int colorAccentLight = 2131427335;
+			
+			// aapt resource value: 0x7f0b0008
+			public const int colorBackground = 2131427336;
+			
+			// aapt resource value: 0x7f0b0009
+			public const int colorCheckIcon = 2131427337;
+			
+			// aapt resource value: 0x7f0b000a
+			public const int colorPrimary = 2131427338;
+			
+			// aapt resource value: 0x7f0b000b
+			public const int colorPrimaryFont20 = 2131427339;
+			
+			// aapt resource value: 0x7f0b000c
+			public const int colorPrimaryFont40 = 2131427340;
+			
+			// aapt resource value: 0x7f0b000d
+			public const int colorPrimaryText = 2131427341;
+			
+			// aapt resource value: 0x7f0b000e
+			public const int colorSecondaryLight = 2131427342;
+			
+			// aapt resource value: 0x7f0b000f
+			public const int doctors_note_photo_bg = 2131427343;
+			
+			// aapt resource value: 0x7f0b0010
+			public const int photo_image_bg = 2131427344;
+			
+			// aapt resource value: 0x7f0b0011
+			public const int pink = 2131427345;
+			
+			// aapt resource value: 0x7f0b0012
+			public const int textDarkGrey = 2131427346;
+			
+			// aapt resource value: 0x7f0b0013
+			public const int white = 2131427347;
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+		}
+		
 		public partial class Drawable {
+			
+			// aapt resource value: 0x7f020000
+			public const int BabyButtonDeselected = 2130837504;
+			
+			// aapt resource value: 0x7f020001
+			public const int BabyButtonSelected = 2130837505;
+			
+			// aapt resource value: 0x7f020002
+			public const int Camera = 2130837506;
+			
+			// aapt resource value: 0x7f020003
+			public const int SegmentHighlightedBackground = 2130837507;
+			
+			// aapt resource value: 0x7f020004
+			public const int SegmentNormalBackground = 2130837508;
+			
+			// aapt resource value: 0x7f020005
+			public const int backwardChair = 2130837509;
+			
+			// aapt resource value: 0x7f020006
+			public const int ballHugSquat = 2130837510;
+			
+			// aapt resource value: 0x7f020007
+			public const int ballHuggingCouple = 2130837511;
+			
+			// aapt resource value: 0x7f020008
+			public const int ballRocking = 2130837512;
+			
+			// aapt resource value: 0x7f020009
+			public const int bumpTrackerEmptyState = 2130837513;
+			
+			// aapt resource value: 0x7f02000a
+			public const int button_cancel = 2130837514;
+			
+			// aapt resource value: 0x7f02000b
+			public const int button_start = 2130837515;
+			
+			// aapt resource value: 0x7f02000c
+			public const int closeup_weeks_10 = 2130837516;
+			
+			// aapt resource value: 0x7f02000d
+			public const int closeup_weeks_11 = 2130837517;
+			
+			// aapt resource value: 0x7f02000e
+			public const int closeup_weeks_12 = 2130837518;
+			
+			// aapt resource value: 0x7f02000f
+			public const int closeup_weeks_13 = 2130837519;
+			
+			// aapt resource value: 0x7f020010
+			public const int closeup_weeks_14 = 2130837520;
+			
+			// aapt resource value: 0x7f020011
+			public const int closeup_weeks_15 = 2130837521;
+			
+			// aapt resource value: 0x7f020012
+			public const int closeup_weeks_16 = 2130837522;
+			
+			// aapt resource value: 0x7f020013
+			public const int closeup_weeks_17 = 2130837523;
+			
+			// aapt resource value: 0x7f020014
+			public const int closeup_weeks_18 = 2130837524;
+			
+			// aapt resource value: 0x7f020015
+			public const int closeup_weeks_19 = 2130837525;
+			
+			// aapt resource value: 0x7f020016
+			public const int closeup_weeks_20 = 2130837526;
+			
+			// aapt resource value: 0x7f020017
+			public const int closeup_weeks_21 = 2130837527;
+			
+			// aapt resource value: 0x7f020018
+			public const int closeup_weeks_22 = 2130837528;
+			
+			// aapt resource value: 0x7f020019
+			public const int closeup_weeks_23 = 2130837529;
+			
+			// aapt resource value: 0x7f02001a
+			public const int closeup_weeks_24 = 2130837530;
+			
+			// aapt resource value: 0x7f02001b
+			public const int closeup_weeks_25 = 2130837531;
+			
+			// aapt resource value: 0x7f02001c
+			public const int closeup_weeks_26 = 2130837532;
+			
+			// aapt resource value: 0x7f02001d
+			public const int closeup_weeks_27 = 2130837533;
+			
+			// aapt resource value: 0x7f02001e
+			public const int closeup_weeks_28 = 2130837534;
+			
+			// aapt resource value: 0x7f02001f
+			public const int closeup_weeks_29 = 2130837535;
+			
+			// aapt resource value: 0x7f020020
+			public const int closeup_weeks_30 = 2130837536;
+			
+			// aapt resource value: 0x7f020021
+			public const int closeup_weeks_31 = 2130837537;
+			
+			// aapt resource value: 0x7f020022
+			public const int closeup_weeks_32 = 2130837538;
+			
+			// aapt resource value: 0x7f020023
+			public const int closeup_weeks_33 = 2130837539;
+			
+			// aapt resource value: 0x7f020024
+			public const int closeup_weeks_34 = 2130837540;
+			
+			// aapt resource value: 0x7f020025
+			public const int closeup_weeks_35 = 2130837541;
+			
+			// aapt resource value: 0x7f020026
+			public const int closeup_weeks_36 = 2130837542;
+			
+			// aapt resource value: 0x7f020027
+			public const int closeup_weeks_37 = 2130837543;
+			
+			// aapt resource value: 0x7f020028
+			public const int closeup_weeks_38 = 2130837544;
+			
+			// aapt resource value: 0x7f020029
+			public const int closeup_weeks_39 = 2130837545;
+			
+			// aapt resource value: 0x7f02002a
+			public const int closeup_weeks_4 = 2130837546;
+			
+			// aapt resource value: 0x7f02002b
+			public const int closeup_weeks_40 = 2130837547;
+			
+			// aapt resource value: 0x7f02002c
+			public const int closeup_weeks_5 = 2130837548;
+			
+			// aapt resource value: 0x7f02002d
+			public const int closeup_weeks_6 = 2130837549;
+			
+			// aapt resource value: 0x7f02002e
+			public const int closeup_weeks_7 = 2130837550;
+			
+			// aapt resource value: 0x7f02002f
+			public const int closeup_weeks_8 = 2130837551;
+			
+			// aapt resource value: 0x7f020030
+			public const int closeup_weeks_9 = 2130837552;
+			
+			// aapt resource value: 0x7f020031
+			public const int emptyState_approvedMedications = 2130837553;
+			
+			// aapt resource value: 0x7f020032
+			public const int emptyState_babyNames = 2130837554;
+			
+			// aapt resource value: 0x7f0200c9
+			public const int emptyState_breastPumpingLog = 2130837705;
+			
+			// aapt resource value: 0x7f020033
+			public const int emptyState_breastfeedingLog = 2130837555;
+			
+			// aapt resource value: 0x7f020034
+			public const int emptyState_contractionTimer = 2130837556;
+			
+			// aapt resource value: 0x7f020035
+			public const int emptyState_diaperLog = 2130837557;
+			
+			// aapt resource value: 0x7f020036
+			public const int emptyState_exerciseLog = 2130837558;
+			
+			// aapt resource value: 0x7f0200ca
+			public const int emptyState_familyVaccines = 2130837706;
+			
+			// aapt resource value: 0x7f020037
+			public const int emptyState_healthyLifestyleChanges = 2130837559;
+			
+			// aapt resource value: 0x7f020038
+			public const int emptyState_kickCounter = 2130837560;
+			
+			// aapt resource value: 0x7f020039
+			public const int emptyState_laborPositions = 2130837561;
+			
+			// aapt resource value: 0x7f02003a
+			public const int emptyState_prenatalTestLog = 2130837562;
+			
+			// aapt resource value: 0x7f0200cb
+			public const int emptyState_weightTracker = 2130837707;
+			
+			// aapt resource value: 0x7f02003b
+			public const int fruits_week_10 = 2130837563;
+			
+			// aapt resource value: 0x7f02003c
+			public const int fruits_week_11 = 2130837564;
+			
+			// aapt resource value: 0x7f02003d
+			public const int fruits_week_12 = 2130837565;
+			
+			// aapt resource value: 0x7f02003e
+			public const int fruits_week_13 = 2130837566;
+			
+			// aapt resource value: 0x7f02003f
+			public const int fruits_week_14 = 2130837567;
+			
+			// aapt resource value: 0x7f020040
+			public const int fruits_week_15 = 2130837568;
+			
+			// aapt resource value: 0x7f020041
+			public const int fruits_week_16 = 2130837569;
+			
+			// aapt resource value: 0x7f020042
+			public const int fruits_week_17 = 2130837570;
+			
+			// aapt resource value: 0x7f020043
+			public const int fruits_week_18 = 2130837571;
+			
+			// aapt resource value: 0x7f020044
+			public const int fruits_week_19 = 2130837572;
+			
+			// aapt resource value: 0x7f020045
+			public const int fruits_week_20 = 2130837573;
+			
+			// aapt resource value: 0x7f020046
+			public const int fruits_week_21 = 2130837574;
+			
+			// aapt resource value: 0x7f020047
+			public const int fruits_week_22 = 2130837575;
+			
+			// aapt resource value: 0x7f020048
+			public const int fruits_week_23 = 2130837576;
+			
+			// aapt resource value: 0x7f020049
+			public const int fruits_week_24 = 2130837577;
+			
+			// aapt resource value: 0x7f02004a
+			public const int fruits_week_25 = 2130837578;
+			
+			// aapt resource value: 0x7f02004b
+			public const int fruits_week_26 = 2130837579;
+			
+			// aapt resource value: 0x7f02004c
+			public const int fruits_week_27 = 2130837580;
+			
+			// aapt resource value: 0x7f02004d
+			public const int fruits_week_28 = 2130837581;
+			
+			// aapt resource value: 0x7f02004e
+			public const int fruits_week_29 = 2130837582;
+			
+			// aapt resource value: 0x7f02004f
+			public const int fruits_week_30 = 2130837583;
+			
+			// aapt resource value: 0x7f020050
+			public const int fruits_week_31 = 2130837584;
+			
+			// aapt resource value: 0x7f020051
+			public const int fruits_week_32 = 2130837585;
+			
+			// aapt resource value: 0x7f020052
+			public const int fruits_week_33 = 2130837586;
+			
+			// aapt resource value: 0x7f020053
+			public const int fruits_week_34 = 2130837587;
+			
+			// aapt resource value: 0x7f020054
+			public const int fruits_week_35 = 2130837588;
+			
+			// aapt resource value: 0x7f020055
+			public const int fruits_week_36 = 2130837589;
+			
+			// aapt resource value: 0x7f020056
+			public const int fruits_week_37 = 2130837590;
+			
+			// aapt resource value: 0x7f020057
+			public const int fruits_week_38 = 2130837591;
+			
+			// aapt resource value: 0x7f020058
+			public const int fruits_week_39 = 2130837592;
+			
+			// aapt resource value: 0x7f020059
+			public const int fruits_week_4 = 2130837593;
+			
+			// aapt resource value: 0x7f02005a
+			public const int fruits_week_40 = 2130837594;
+			
+			// aapt resource value: 0x7f02005b
+			public const int fruits_week_5 = 2130837595;
+			
+			// aapt resource value: 0x7f02005c
+			public const int fruits_week_6 = 2130837596;
+			
+			// aapt resource value: 0x7f02005d
+			public const int fruits_week_7 = 2130837597;
+			
+			// aapt resource value: 0x7f02005e
+			public const int fruits_week_8 = 2130837598;
+			
+			// aapt resource value: 0x7f02005f
+			public const int fruits_week_9 = 2130837599;
+			
+			// aapt resource value: 0x7f020060
+			public const int headboardHug = 2130837600;
+			
+			// aapt resource value: 0x7f020061
+			public const int kickButtonEnabled = 2130837601;
+			
+			// aapt resource value: 0x7f020062
+			public const int kickButtonOff = 2130837602;
+			
+			// aapt resource value: 0x7f020063
+			public const int logCellBackgroundDark = 2130837603;
+			
+			// aapt resource value: 0x7f020064
+			public const int logCellBackgroundLight = 2130837604;
+			
+			// aapt resource value: 0x7f020065
+			public const int logHeaderBackground = 2130837605;
+			
+			// aapt resource value: 0x7f020066
+			public const int map = 2130837606;
+			
+			// aapt resource value: 0x7f020067
+			public const int mini_logo = 2130837607;
+			
+			// aapt resource value: 0x7f020068
+			public const int peanutBall = 2130837608;
+			
+			// aapt resource value: 0x7f020069
+			public const int pillowHug = 2130837609;
+			
+			// aapt resource value: 0x7f02006a
+			public const int rounded_pink_rectangle = 2130837610;
+			
+			// aapt resource value: 0x7f02006b
+			public const int rounded_pink_rectangle_border = 2130837611;
+			
+			// aapt resource value: 0x7f02006c
+			public const int rounded_pink_rectangle_border_pink_fill = 2130837612;
+			
+			// aapt resource value: 0x7f02006d
+			public const int rounded_pink_rectangle_border_white_fill = 2130837613;
+			
+			// aapt resource value: 0x7f02006e
+			public const int rounded_segmented_button_left_selected = 2130837614;
+			
+			// aapt resource value: 0x7f02006f
+			public const int rounded_segmented_button_right = 2130837615;
+			
+			// aapt resource value: 0x7f0200cc
+			public const int selectionCheckboxNotSelected = 2130837708;
+			
+			// aapt resource value: 0x7f0200cd
+			public const int selectionCheckboxSelected = 2130837709;
+			
+			// aapt resource value: 0x7f020070
+			public const int selectionRadioNotSelected = 2130837616;
+			
+			// aapt resource value: 0x7f020071
+			public const int selectionRadioSelected = 2130837617;
+			
+			// aapt resource value: 0x7f020072
+			public const int sideview_weeks_10 = 2130837618;
+			
+			// aapt resource value: 0x7f020073
+			public const int sideview_weeks_11 = 2130837619;
+			
+			// aapt resource value: 0x7f020074
+			public const int sideview_weeks_12 = 2130837620;
+			
+			// aapt resource value: 0x7f020075
+			public const int sideview_weeks_13 = 2130837621;
+			
+			// aapt resource value: 0x7f020076
+			public const int sideview_weeks_14 = 2130837622;
+			
+			// aapt resource value: 0x7f020077
+			public const int sideview_weeks_15 = 2130837623;
+			
+			// aapt resource value: 0x7f020078
+			public const int sideview_weeks_16 = 2130837624;
+			
+			// aapt resource value: 0x7f020079
+			public const int sideview_weeks_17 = 2130837625;
+			
+			// aapt resource value: 0x7f02007a
+			public const int sideview_weeks_18 = 2130837626;
+			
+			// aapt resource value: 0x7f02007b
+			public const int sideview_weeks_19 = 2130837627;
+			
+			// aapt resource value: 0x7f02007c
+			public const int sideview_weeks_20 = 2130837628;
+			
+			// aapt resource value: 0x7f02007d
+			public const int sideview_weeks_21 = 2130837629;
+			
+			// aapt resource value: 0x7f02007e
+			public const int sideview_weeks_22 = 2130837630;
+			
+			// aapt resource value: 0x7f02007f
+			public const int sideview_weeks_23 = 2130837631;
+			
+			// aapt resource value: 0x7f020080
+			public const int sideview_weeks_24 = 2130837632;
+			
+			// aapt resource value: 0x7f020081
+			public const int sideview_weeks_25 = 2130837633;
+			
+			// aapt resource value: 0x7f020082
+			public const int sideview_weeks_26 = 2130837634;
+			
+			// aapt resource value: 0x7f020083
+			public const int sideview_weeks_27 = 2130837635;
+			
+			// aapt resource value: 0x7f020084
+			public const int sideview_weeks_28 = 2130837636;
+			
+			// aapt resource value: 0x7f020085
+			public const int sideview_weeks_29 = 2130837637;
+			
+			// aapt resource value: 0x7f020086
+			public const int sideview_weeks_30 = 2130837638;
+			
+			// aapt resource value: 0x7f020087
+			public const int sideview_weeks_31 = 2130837639;
+			
+			// aapt resource value: 0x7f020088
+			public const int sideview_weeks_32 = 2130837640;
+			
+			// aapt resource value: 0x7f020089
+			public const int sideview_weeks_33 = 2130837641;
+			
+			// aapt resource value: 0x7f02008a
+			public const int sideview_weeks_34 = 2130837642;
+			
+			// aapt resource value: 0x7f02008b
+			public const int sideview_weeks_35 = 2130837643;
+			
+			// aapt resource value: 0x7f02008c
+			public const int sideview_weeks_36 = 2130837644;
+			
+			// aapt resource value: 0x7f02008d
+			public const int sideview_weeks_37 = 2130837645;
+			
+			// aapt resource value: 0x7f02008e
+			public const int sideview_weeks_38 = 2130837646;
+			
+			// aapt resource value: 0x7f02008f
+			public const int sideview_weeks_39 = 2130837647;
+			
+			// aapt resource value: 0x7f020090
+			public const int sideview_weeks_4 = 2130837648;
+			
+			// aapt resource value: 0x7f020091
+			public const int sideview_weeks_40 = 2130837649;
+			
+			// aapt resource value: 0x7f020092
+			public const int sideview_weeks_5 = 2130837650;
+			
+			// aapt resource value: 0x7f020093
+			public const int sideview_weeks_6 = 2130837651;
+			
+			// aapt resource value: 0x7f020094
+			public const int sideview_weeks_7 = 2130837652;
+			
+			// aapt resource value: 0x7f020095
+			public const int sideview_weeks_8 = 2130837653;
+			
+			// aapt resource value: 0x7f020096
+			public const int sideview_weeks_9 = 2130837654;
+			
+			// aapt resource value: 0x7f020097
+			public const int slowDance = 2130837655;
+			
+			// aapt resource value: 0x7f020098
+			public const int standingHug = 2130837656;
+			
+			// aapt resource value: 0x7f0200a4
+			public const int tile_approved_medications = 2130837668;
+			
+			// aapt resource value: 0x7f0200a5
+			public const int tile_baby_journal = 2130837669;
+			
+			// aapt resource value: 0x7f0200a6
+			public const int tile_back_pain = 2130837670;
+			
+			// aapt resource value: 0x7f0200a7
+			public const int tile_breast_pumping_log = 2130837671;
+			
+			// aapt resource value: 0x7f0200a8
+			public const int tile_breastfeeding_basics = 2130837672;
+			
+			// aapt resource value: 0x7f0200a9
+			public const int tile_bump_photos = 2130837673;
+			
+			// aapt resource value: 0x7f0200aa
+			public const int tile_common_discomforts = 2130837674;
+			
+			// aapt resource value: 0x7f0200ab
+			public const int tile_contraction_timer = 2130837675;
+			
+			// aapt resource value: 0x7f0200ac
+			public const int tile_diaper_log = 2130837676;
+			
+			// aapt resource value: 0x7f0200ad
+			public const int tile_early_labor_checklist = 2130837677;
+			
+			// aapt resource value: 0x7f0200ae
+			public const int tile_exercise = 2130837678;
+			
+			// aapt resource value: 0x7f0200af
+			public const int tile_exercise_log = 2130837679;
+			
+			// aapt resource value: 0x7f0200b0
+			public const int tile_family_vaccines = 2130837680;
+			
+			// aapt resource value: 0x7f0200b1
+			public const int tile_favorite_names = 2130837681;
+			
+			// aapt resource value: 0x7f0200b2
+			public const int tile_feeding_log = 2130837682;
+			
+			// aapt resource value: 0x7f0200b3
+			public const int tile_healthy_eating = 2130837683;
+			
+			// aapt resource value: 0x7f0200b4
+			public const int tile_healthy_lifestyle_changes = 2130837684;
+			
+			// aapt resource value: 0x7f0200b5
+			public const int tile_heartburn = 2130837685;
+			
+			// aapt resource value: 0x7f0200b6
+			public const int tile_hospital_map = 2130837686;
+			
+			// aapt resource value: 0x7f0200b7
+			public const int tile_important_phone_numbers = 2130837687;
+			
+			// aapt resource value: 0x7f0200b8
+			public const int tile_kick_counter = 2130837688;
+			
+			// aapt resource value: 0x7f0200b9
+			public const int tile_labor_instructions = 2130837689;
+			
+			// aapt resource value: 0x7f0200ba
+			public const int tile_labor_positions = 2130837690;
+			
+			// aapt resource value: 0x7f0200bb
+			public const int tile_labor_preferences = 2130837691;
+			
+			// aapt resource value: 0x7f0200bc
+			public const int tile_labor_stages = 2130837692;
+			
+			// aapt resource value: 0x7f0200bd
+			public const int tile_morning_sickness = 2130837693;
+			
+			// aapt resource value: 0x7f0200be
+			public const int tile_my_profile = 2130837694;
+			
+			// aapt resource value: 0x7f0200bf
+			public const int tile_newborn_sleep = 2130837695;
+			
+			// aapt resource value: 0x7f0200c0
+			public const int tile_postpartum_care = 2130837696;
+			
+			// aapt resource value: 0x7f0200c1
+			public const int tile_pregnancy_journal = 2130837697;
+			
+			// aapt resource value: 0x7f0200c2
+			public const int tile_prenatal_test_log = 2130837698;
+			
+			// aapt resource value: 0x7f0200c3
+			public const int tile_prenatal_visits = 2130837699;
+			
+			// aapt resource value: 0x7f0200c4
+			public const int tile_ultrasound_photos = 2130837700;
+			
+			// aapt resource value: 0x7f0200c5
+			public const int tile_upcoming_classes = 2130837701;
+			
+			// aapt resource value: 0x7f0200c6
+			public const int tile_warning_signs = 2130837702;
+			
+			// aapt resource value: 0x7f0200c7
+			public const int tile_weight_tracker = 2130837703;
+			
+			// aapt resource value: 0x7f0200c8
+			public const int tile_when_to_go = 2130837704;
+			
+			// aapt resource value: 0x7f020099
+			public const int ultrasoundEmptyState = 2130837657;
+			
+			// aapt resource value: 0x7f02009a
+			public const int x1Acontraction = 2130837658;
+			
+			// aapt resource value: 0x7f02009b
+			public const int x1Adial = 2130837659;
+			
+			// aapt resource value: 0x7f02009c
+			public const int x1Bcontraction = 2130837660;
+			
+			// aapt resource value: 0x7f02009d
+			public const int x1Bdial = 2130837661;
+			
+			// aapt resource value: 0x7f02009e
+			public const int x1Ccontraction = 2130837662;
+			
+			// aapt resource value: 0x7f02009f
+			public const int x1Cdial = 2130837663;
+			
+			// aapt resource value: 0x7f0200a0
+			public const int x2contraction = 2130837664;
+			
+			// aapt resource value: 0x7f0200a1
+			public const int x2dial = 2130837665;
+			
+			// aapt resource value: 0x7f0200a2
+			public const int x3contraction = 2130837666;
+			
+			// aapt resource value: 0x7f0200a3
+			public const int x3dial = 2130837667;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -114,11 +842,26 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d01f2
 			public const int addLogBtn = 2131558898;
 			
+			// aapt resource value: 0x7f0d0200
+			public const int addLog_txt = 2131558912;
+			
 			// aapt resource value: 0x7f0d01af
 			public const int addMissedSessionTxt = 2131558831;
 			
+			// aapt resource value: 0x7f0d0201
+			public const int addPhotoButton = 2131558913;
+			
+			// aapt resource value: 0x7f0d0202
+			public const int addPhotoImage = 2131558914;
+			
+			// aapt resource value: 0x7f0d0203
+			public const int addQuestionButton = 2131558915;
+			
 			// aapt resource value: 0x7f0d00e3
 			public const int addTxt = 2131558627;
+			
+			// aapt resource value: 0x7f0d0204
+			public const int add_txt = 2131558916;
 			
 			// aapt resource value: 0x7f0d0024
 			public const int adjust_height = 2131558436;
@@ -128,6 +871,18 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d01fa
 			public const int afterBaby = 2131558906;
+			
+			// aapt resource value: 0x7f0d0205
+			public const int afterBabyPhoto = 2131558917;
+			
+			// aapt resource value: 0x7f0d0206
+			public const int afterbabyphoto = 2131558918;
+			
+			// aapt resource value: 0x7f0d0207
+			public const int afterbabyphotolayout = 2131558919;
+			
+			// aapt resource value: 0x7f0d0208
+			public const int afterbabystackedtextlayout = 2131558920;
 			
 			// aapt resource value: 0x7f0d00bb
 			public const int alertDialogCancel = 2131558587;
@@ -153,6 +908,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d01bd
 			public const int appSettingsImg = 2131558845;
 			
+			// aapt resource value: 0x7f0d0209
+			public const int appToolbar = 2131558921;
+			
+			// aapt resource value: 0x7f0d020a
+			public const int appToolbarTitle = 2131558922;
+			
+			// aapt resource value: 0x7f0d020b
+			public const int askSiriButton = 2131558923;
+			
 			// aapt resource value: 0x7f0d006c
 			public const int @async = 2131558508;
 			
@@ -161,6 +925,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d00cc
 			public const int averageTxt = 2131558604;
+			
+			// aapt resource value: 0x7f0d020c
+			public const int babyButtonContainer = 2131558924;
 			
 			// aapt resource value: 0x7f0d018b
 			public const int babyGenderText = 2131558795;
@@ -189,14 +956,29 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d01d5
 			public const int backImg = 2131558869;
 			
+			// aapt resource value: 0x7f0d020d
+			public const int back_img = 2131558925;
+			
+			// aapt resource value: 0x7f0d020e
+			public const int back_iv = 2131558926;
+			
 			// aapt resource value: 0x7f0d003e
 			public const int beginning = 2131558462;
 			
 			// aapt resource value: 0x7f0d006d
 			public const int blocking = 2131558509;
 			
+			// aapt resource value: 0x7f0d020f
+			public const int bloodPressureLabel = 2131558927;
+			
+			// aapt resource value: 0x7f0d0210
+			public const int bloodPressureValue = 2131558928;
+			
 			// aapt resource value: 0x7f0d00e2
 			public const int bothBtn = 2131558626;
+			
+			// aapt resource value: 0x7f0d0211
+			public const int both_btn = 2131558929;
 			
 			// aapt resource value: 0x7f0d00f7
 			public const int bottleBtn = 2131558647;
@@ -222,14 +1004,32 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d016f
 			public const int btnDelete = 2131558767;
 			
+			// aapt resource value: 0x7f0d0212
+			public const int btnDeleteAll = 2131558930;
+			
 			// aapt resource value: 0x7f0d01ea
 			public const int btnDelivered = 2131558890;
+			
+			// aapt resource value: 0x7f0d0213
+			public const int btnDownloadPdf = 2131558931;
 			
 			// aapt resource value: 0x7f0d0173
 			public const int btnEdit = 2131558771;
 			
+			// aapt resource value: 0x7f0d0214
+			public const int btnExport = 2131558932;
+			
+			// aapt resource value: 0x7f0d0215
+			public const int btnNextWeek = 2131558933;
+			
+			// aapt resource value: 0x7f0d0216
+			public const int btnPreviousWeek = 2131558934;
+			
 			// aapt resource value: 0x7f0d01ac
 			public const int btnPrimary = 2131558828;
+			
+			// aapt resource value: 0x7f0d0217
+			public const int btnReset = 2131558935;
 			
 			// aapt resource value: 0x7f0d017c
 			public const int btnSave = 2131558780;
@@ -240,11 +1040,44 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d016e
 			public const int btnShare = 2131558766;
 			
+			// aapt resource value: 0x7f0d0218
+			public const int btnSubmit = 2131558936;
+			
 			// aapt resource value: 0x7f0d0176
 			public const int btnTakePhoto = 2131558774;
 			
 			// aapt resource value: 0x7f0d00eb
 			public const int btnUpload = 2131558635;
+			
+			// aapt resource value: 0x7f0d0219
+			public const int btn_cancel = 2131558937;
+			
+			// aapt resource value: 0x7f0d021a
+			public const int btn_choose_existing = 2131558938;
+			
+			// aapt resource value: 0x7f0d021b
+			public const int btn_conception = 2131558939;
+			
+			// aapt resource value: 0x7f0d021c
+			public const int btn_delete_all = 2131558940;
+			
+			// aapt resource value: 0x7f0d021d
+			public const int btn_edit = 2131558941;
+			
+			// aapt resource value: 0x7f0d021e
+			public const int btn_next = 2131558942;
+			
+			// aapt resource value: 0x7f0d021f
+			public const int btn_period = 2131558943;
+			
+			// aapt resource value: 0x7f0d0220
+			public const int btn_share = 2131558944;
+			
+			// aapt resource value: 0x7f0d0221
+			public const int btn_take_photo = 2131558945;
+			
+			// aapt resource value: 0x7f0d0222
+			public const int btn_upload = 2131558946;
 			
 			// aapt resource value: 0x7f0d0175
 			public const int buttonContainer = 2131558773;
@@ -255,8 +1088,14 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d00c6
 			public const int calculateDateEditText = 2131558598;
 			
+			// aapt resource value: 0x7f0d0223
+			public const int calculate_date = 2131558947;
+			
 			// aapt resource value: 0x7f0d00c7
 			public const int calculatedDateText = 2131558599;
+			
+			// aapt resource value: 0x7f0d0224
+			public const int calculated_date_text = 2131558948;
 			
 			// aapt resource value: 0x7f0d01ff
 			public const int cancel = 2131558911;
@@ -282,11 +1121,17 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d01fc
 			public const int checkboxy = 2131558908;
 			
+			// aapt resource value: 0x7f0d0225
+			public const int childFragmentContainer = 2131558949;
+			
 			// aapt resource value: 0x7f0d00b3
 			public const int chooseDateEditText = 2131558579;
 			
 			// aapt resource value: 0x7f0d01fe
 			public const int chooseExisting = 2131558910;
+			
+			// aapt resource value: 0x7f0d0226
+			public const int choose_date = 2131558950;
 			
 			// aapt resource value: 0x7f0d0162
 			public const int chronometer = 2131558754;
@@ -342,6 +1187,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d01aa
 			public const int containQuestionAnswer = 2131558826;
 			
+			// aapt resource value: 0x7f0d0227
+			public const int containQuestionsAnswers = 2131558951;
+			
 			// aapt resource value: 0x7f0d00e5
 			public const int containRoot = 2131558629;
 			
@@ -350,6 +1198,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d00e6
 			public const int containViews = 2131558630;
+			
+			// aapt resource value: 0x7f0d0228
+			public const int contain_body = 2131558952;
+			
+			// aapt resource value: 0x7f0d0229
+			public const int contain_doctors_note_text = 2131558953;
+			
+			// aapt resource value: 0x7f0d022a
+			public const int contain_photo = 2131558954;
 			
 			// aapt resource value: 0x7f0d00d3
 			public const int container = 2131558611;
@@ -384,6 +1241,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d00ce
 			public const int dateInputTitle = 2131558606;
 			
+			// aapt resource value: 0x7f0d022b
+			public const int dateLabel = 2131558955;
+			
+			// aapt resource value: 0x7f0d022c
+			public const int dateValue = 2131558956;
+			
+			// aapt resource value: 0x7f0d022d
+			public const int date_text = 2131558957;
+			
 			// aapt resource value: 0x7f0d0092
 			public const int decor_content_parent = 2131558546;
 			
@@ -408,6 +1274,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d00d8
 			public const int design_navigation_view = 2131558616;
 			
+			// aapt resource value: 0x7f0d022e
+			public const int details_delete_btn = 2131558958;
+			
+			// aapt resource value: 0x7f0d022f
+			public const int details_edit_btn = 2131558959;
+			
+			// aapt resource value: 0x7f0d0230
+			public const int details_save_btn = 2131558960;
+			
 			// aapt resource value: 0x7f0d01cf
 			public const int dialogMessage = 2131558863;
 			
@@ -417,8 +1292,20 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d00ba
 			public const int dialogTitle2 = 2131558586;
 			
+			// aapt resource value: 0x7f0d0231
+			public const int dialog_fl_miss_btl_other = 2131558961;
+			
+			// aapt resource value: 0x7f0d0232
+			public const int dialog_fl_miss_cancel = 2131558962;
+			
+			// aapt resource value: 0x7f0d0233
+			public const int dialog_fl_miss_last = 2131558963;
+			
 			// aapt resource value: 0x7f0d00e1
 			public const int dirtyBtn = 2131558625;
+			
+			// aapt resource value: 0x7f0d0234
+			public const int dirty_btn = 2131558964;
 			
 			// aapt resource value: 0x7f0d0030
 			public const int disableHome = 2131558448;
@@ -426,17 +1313,29 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d010e
 			public const int dotIndicator = 2131558670;
 			
+			// aapt resource value: 0x7f0d0235
+			public const int dueDateLabel = 2131558965;
+			
 			// aapt resource value: 0x7f0d00b2
 			public const int dueDateText = 2131558578;
 			
+			// aapt resource value: 0x7f0d0236
+			public const int dueDateValue = 2131558966;
+			
 			// aapt resource value: 0x7f0d0179
 			public const int editPhotoContainer = 2131558777;
+			
+			// aapt resource value: 0x7f0d0237
+			public const int editText = 2131558967;
 			
 			// aapt resource value: 0x7f0d0096
 			public const int edit_query = 2131558550;
 			
 			// aapt resource value: 0x7f0d01f8
 			public const int educationResources = 2131558904;
+			
+			// aapt resource value: 0x7f0d0238
+			public const int email = 2131558968;
 			
 			// aapt resource value: 0x7f0d00bf
 			public const int emailText = 2131558591;
@@ -449,6 +1348,12 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d00ef
 			public const int emptyStateText = 2131558639;
+			
+			// aapt resource value: 0x7f0d0239
+			public const int emptyState_img = 2131558969;
+			
+			// aapt resource value: 0x7f0d023a
+			public const int emptyState_txt = 2131558970;
 			
 			// aapt resource value: 0x7f0d003f
 			public const int end = 2131558463;
@@ -507,6 +1412,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d0066
 			public const int filled = 2131558502;
 			
+			// aapt resource value: 0x7f0d023b
+			public const int firstName = 2131558971;
+			
 			// aapt resource value: 0x7f0d00ad
 			public const int firstNameEditText = 2131558573;
 			
@@ -516,14 +1424,50 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d0063
 			public const int @fixed = 2131558499;
 			
+			// aapt resource value: 0x7f0d023c
+			public const int flyonViewPager = 2131558972;
+			
 			// aapt resource value: 0x7f0d006e
 			public const int forever = 2131558510;
+			
+			// aapt resource value: 0x7f0d023d
+			public const int fragmentContainer = 2131558973;
+			
+			// aapt resource value: 0x7f0d023e
+			public const int fragment_html_view_root = 2131558974;
+			
+			// aapt resource value: 0x7f0d023f
+			public const int fragment_sleep_info_text = 2131558975;
+			
+			// aapt resource value: 0x7f0d0240
+			public const int fragment_tool_feeding_button_segment_container = 2131558976;
+			
+			// aapt resource value: 0x7f0d0241
+			public const int fragment_tool_feeding_end_button = 2131558977;
+			
+			// aapt resource value: 0x7f0d0242
+			public const int fragment_tool_feeding_left_button = 2131558978;
+			
+			// aapt resource value: 0x7f0d0243
+			public const int fragment_tool_feeding_other_button = 2131558979;
+			
+			// aapt resource value: 0x7f0d0244
+			public const int fragment_tool_feeding_pause_button = 2131558980;
+			
+			// aapt resource value: 0x7f0d0245
+			public const int fragment_tool_feeding_right_button = 2131558981;
+			
+			// aapt resource value: 0x7f0d0246
+			public const int frame_log = 2131558982;
 			
 			// aapt resource value: 0x7f0d0101
 			public const int fullScreenImage = 2131558657;
 			
 			// aapt resource value: 0x7f0d000a
 			public const int ghost_view = 2131558410;
+			
+			// aapt resource value: 0x7f0d0247
+			public const int gridView = 2131558983;
 			
 			// aapt resource value: 0x7f0d0088
 			public const int group_divider = 2131558536;
@@ -552,14 +1496,35 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d0075
 			public const int image = 2131558517;
 			
+			// aapt resource value: 0x7f0d0248
+			public const int imgAddCamera = 2131558984;
+			
 			// aapt resource value: 0x7f0d00b6
 			public const int imgBabyPhoto = 2131558582;
 			
 			// aapt resource value: 0x7f0d00b8
 			public const int imgCamera = 2131558584;
 			
+			// aapt resource value: 0x7f0d0249
+			public const int imgMap = 2131558985;
+			
 			// aapt resource value: 0x7f0d00e9
 			public const int imgPhoto = 2131558633;
+			
+			// aapt resource value: 0x7f0d024a
+			public const int imgThumbnail = 2131558986;
+			
+			// aapt resource value: 0x7f0d024b
+			public const int img_back = 2131558987;
+			
+			// aapt resource value: 0x7f0d024c
+			public const int img_photo = 2131558988;
+			
+			// aapt resource value: 0x7f0d024d
+			public const int img_zoom = 2131558989;
+			
+			// aapt resource value: 0x7f0d024e
+			public const int indicator = 2131558990;
 			
 			// aapt resource value: 0x7f0d0163
 			public const int info = 2131558755;
@@ -588,8 +1553,23 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d010a
 			public const int kickBtn = 2131558666;
 			
+			// aapt resource value: 0x7f0d024f
+			public const int kickCnt = 2131558991;
+			
 			// aapt resource value: 0x7f0d010b
 			public const int kickCountTxt = 2131558667;
+			
+			// aapt resource value: 0x7f0d0250
+			public const int kick_btn = 2131558992;
+			
+			// aapt resource value: 0x7f0d0251
+			public const int labResultsLabel = 2131558993;
+			
+			// aapt resource value: 0x7f0d0252
+			public const int labResultsValue = 2131558994;
+			
+			// aapt resource value: 0x7f0d0253
+			public const int label = 2131558995;
 			
 			// aapt resource value: 0x7f0d0055
 			public const int labeled = 2131558485;
@@ -600,11 +1580,20 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d010c
 			public const int laborViewPager = 2131558668;
 			
+			// aapt resource value: 0x7f0d0254
+			public const int labor_stage_tab = 2131558996;
+			
 			// aapt resource value: 0x7f0d00d2
 			public const int largeLabel = 2131558610;
 			
 			// aapt resource value: 0x7f0d00fa
 			public const int lastFedTxt = 2131558650;
+			
+			// aapt resource value: 0x7f0d0255
+			public const int lastFed_txt = 2131558997;
+			
+			// aapt resource value: 0x7f0d0256
+			public const int lastName = 2131558998;
 			
 			// aapt resource value: 0x7f0d00ae
 			public const int lastNameEditText = 2131558574;
@@ -621,11 +1610,17 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d00f9
 			public const int lastTimeTxt = 2131558649;
 			
+			// aapt resource value: 0x7f0d0257
+			public const int lastTime_txt = 2131558999;
+			
 			// aapt resource value: 0x7f0d0110
 			public const int layoutBody = 2131558672;
 			
 			// aapt resource value: 0x7f0d01e9
 			public const int layoutButtonContainer = 2131558889;
+			
+			// aapt resource value: 0x7f0d0258
+			public const int layoutContents = 2131559000;
 			
 			// aapt resource value: 0x7f0d01de
 			public const int layoutHeader = 2131558878;
@@ -660,11 +1655,17 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d0119
 			public const int lblConDuration = 2131558681;
 			
+			// aapt resource value: 0x7f0d0259
+			public const int lblConDurationNum = 2131559001;
+			
 			// aapt resource value: 0x7f0d0118
 			public const int lblConDurationTitle = 2131558680;
 			
 			// aapt resource value: 0x7f0d011c
 			public const int lblConFrequency = 2131558684;
+			
+			// aapt resource value: 0x7f0d025a
+			public const int lblConFrequencyNum = 2131559002;
 			
 			// aapt resource value: 0x7f0d011b
 			public const int lblConFrequencyTitle = 2131558683;
@@ -702,6 +1703,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d0199
 			public const int lblMyWeight = 2131558809;
 			
+			// aapt resource value: 0x7f0d025b
+			public const int lblPhotAlbunEmptyState = 2131559003;
+			
 			// aapt resource value: 0x7f0d01b1
 			public const int lblQuestion = 2131558833;
 			
@@ -713,6 +1717,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d0111
 			public const int lblStageHeader = 2131558673;
+			
+			// aapt resource value: 0x7f0d025c
+			public const int lblSubtitle = 2131559004;
 			
 			// aapt resource value: 0x7f0d01a8
 			public const int lblTests = 2131558824;
@@ -738,6 +1745,12 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d01a4
 			public const int lblWeightProgress = 2131558820;
 			
+			// aapt resource value: 0x7f0d025d
+			public const int lbl_footer = 2131559005;
+			
+			// aapt resource value: 0x7f0d025e
+			public const int lbl_header = 2131559006;
+			
 			// aapt resource value: 0x7f0d005b
 			public const int left = 2131558491;
 			
@@ -762,6 +1775,12 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d0077
 			public const int list_item = 2131558519;
 			
+			// aapt resource value: 0x7f0d025f
+			public const int logCrud_addBtn = 2131559007;
+			
+			// aapt resource value: 0x7f0d0260
+			public const int logCrud_logsFragment = 2131559008;
+			
 			// aapt resource value: 0x7f0d011e
 			public const int logFilterFragmentButtonContainer = 2131558686;
 			
@@ -779,6 +1798,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d00cd
 			public const int logFrameLayout = 2131558605;
+			
+			// aapt resource value: 0x7f0d0261
+			public const int log_framelayout = 2131559009;
 			
 			// aapt resource value: 0x7f0d0123
 			public const int mapImage = 2131558691;
@@ -806,6 +1828,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d0124
 			public const int modalTxt = 2131558692;
+			
+			// aapt resource value: 0x7f0d0262
+			public const int modal_content = 2131559010;
+			
+			// aapt resource value: 0x7f0d0263
+			public const int modal_footer = 2131559011;
+			
+			// aapt resource value: 0x7f0d0264
+			public const int modal_text = 2131559012;
 			
 			// aapt resource value: 0x7f0d0143
 			public const int mr_art = 2131558723;
@@ -957,11 +1988,26 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d0169
 			public const int myImageView = 2131558761;
 			
+			// aapt resource value: 0x7f0d0265
+			public const int myWeightLable = 2131559013;
+			
+			// aapt resource value: 0x7f0d0266
+			public const int myWeightValue = 2131559014;
+			
+			// aapt resource value: 0x7f0d0267
+			public const int name_first = 2131559015;
+			
+			// aapt resource value: 0x7f0d0268
+			public const int name_last = 2131559016;
+			
 			// aapt resource value: 0x7f0d00d7
 			public const int navigation_header_container = 2131558615;
 			
 			// aapt resource value: 0x7f0d004a
 			public const int never = 2131558474;
+			
+			// aapt resource value: 0x7f0d0269
+			public const int noButton = 2131559017;
 			
 			// aapt resource value: 0x7f0d0026
 			public const int none = 2131558438;
@@ -984,11 +2030,20 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d00a8
 			public const int numberBabiesText = 2131558568;
 			
+			// aapt resource value: 0x7f0d026a
+			public const int number_babies_text = 2131559018;
+			
 			// aapt resource value: 0x7f0d016a
 			public const int onboardingHeading = 2131558762;
 			
 			// aapt resource value: 0x7f0d016b
 			public const int onboardingText = 2131558763;
+			
+			// aapt resource value: 0x7f0d026b
+			public const int onboarding_heading = 2131559019;
+			
+			// aapt resource value: 0x7f0d026c
+			public const int onboarding_text = 2131559020;
 			
 			// aapt resource value: 0x7f0d017f
 			public const int oneBabyBtn = 2131558783;
@@ -1017,6 +2072,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d01ae
 			public const int pauseTimerBtn = 2131558830;
 			
+			// aapt resource value: 0x7f0d026d
+			public const int photoAlbumContainer = 2131559021;
+			
 			// aapt resource value: 0x7f0d016d
 			public const int photoAlbumGridView = 2131558765;
 			
@@ -1031,6 +2089,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d00e8
 			public const int photoLayout = 2131558632;
+			
+			// aapt resource value: 0x7f0d026e
+			public const int photos_grid = 2131559022;
 			
 			// aapt resource value: 0x7f0d005f
 			public const int pin = 2131558495;
@@ -1055,6 +2116,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d0007
 			public const int progress_horizontal = 2131558407;
+			
+			// aapt resource value: 0x7f0d026f
+			public const int pump_add_missed = 2131559023;
+			
+			// aapt resource value: 0x7f0d0270
+			public const int pump_last_trackered = 2131559024;
+			
+			// aapt resource value: 0x7f0d0271
+			public const int questionsLabel = 2131559025;
 			
 			// aapt resource value: 0x7f0d008e
 			public const int radio = 2131558542;
@@ -1083,6 +2153,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d00a5
 			public const int radioMultiBaby = 2131558565;
 			
+			// aapt resource value: 0x7f0d0272
+			public const int radio_baby_amount = 2131559026;
+			
 			// aapt resource value: 0x7f0d0189
 			public const int radio_boy = 2131558793;
 			
@@ -1091,6 +2164,24 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d0193
 			public const int radio_boy3 = 2131558803;
+			
+			// aapt resource value: 0x7f0d0273
+			public const int radio_btn_multiple_babies = 2131559027;
+			
+			// aapt resource value: 0x7f0d0274
+			public const int radio_btn_no = 2131559028;
+			
+			// aapt resource value: 0x7f0d0275
+			public const int radio_btn_single_baby = 2131559029;
+			
+			// aapt resource value: 0x7f0d0276
+			public const int radio_btn_three = 2131559030;
+			
+			// aapt resource value: 0x7f0d0277
+			public const int radio_btn_two = 2131559031;
+			
+			// aapt resource value: 0x7f0d0278
+			public const int radio_btn_yes = 2131559032;
 			
 			// aapt resource value: 0x7f0d0188
 			public const int radio_dontKnow = 2131558792;
@@ -1110,6 +2201,12 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d0194
 			public const int radio_girl3 = 2131558804;
 			
+			// aapt resource value: 0x7f0d0279
+			public const int radio_group = 2131559033;
+			
+			// aapt resource value: 0x7f0d027a
+			public const int radio_multi_baby = 2131559034;
+			
 			// aapt resource value: 0x7f0d00a6
 			public const int radio_multipleBaby = 2131558566;
 			
@@ -1127,6 +2224,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d00b0
 			public const int radio_yes = 2131558576;
+			
+			// aapt resource value: 0x7f0d027b
+			public const int radiobuttoncontainer = 2131559035;
 			
 			// aapt resource value: 0x7f0d01c2
 			public const int rateTheApp = 2131558850;
@@ -1230,8 +2330,17 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d01bb
 			public const int sectionTileGridView = 2131558843;
 			
+			// aapt resource value: 0x7f0d027c
+			public const int sectionTileImage = 2131559036;
+			
+			// aapt resource value: 0x7f0d027d
+			public const int sectionTileTitle = 2131559037;
+			
 			// aapt resource value: 0x7f0d00c5
 			public const int selectDateText = 2131558597;
+			
+			// aapt resource value: 0x7f0d027e
+			public const int select_date_text = 2131559038;
 			
 			// aapt resource value: 0x7f0d00a2
 			public const int select_dialog_listview = 2131558562;
@@ -1320,6 +2429,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d002f
 			public const int tabMode = 2131558447;
 			
+			// aapt resource value: 0x7f0d027f
+			public const int tableLayout = 2131559039;
+			
 			// aapt resource value: 0x7f0d001e
 			public const int tag_transition_group = 2131558430;
 			
@@ -1337,6 +2449,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d01c1
 			public const int termsOfUseImg = 2131558849;
+			
+			// aapt resource value: 0x7f0d0280
+			public const int termsofuselayout = 2131559040;
+			
+			// aapt resource value: 0x7f0d0281
+			public const int testsLabel = 2131559041;
+			
+			// aapt resource value: 0x7f0d0282
+			public const int testsValue = 2131559042;
 			
 			// aapt resource value: 0x7f0d0021
 			public const int text = 2131558433;
@@ -1380,14 +2501,32 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d001a
 			public const int textinput_helper_text = 2131558426;
 			
+			// aapt resource value: 0x7f0d0283
+			public const int thingAmount_txt = 2131559043;
+			
 			// aapt resource value: 0x7f0d0181
 			public const int threeBabyBtn = 2131558785;
 			
 			// aapt resource value: 0x7f0d0161
 			public const int time = 2131558753;
 			
+			// aapt resource value: 0x7f0d0284
+			public const int timer = 2131559044;
+			
+			// aapt resource value: 0x7f0d0285
+			public const int timerBtn = 2131559045;
+			
 			// aapt resource value: 0x7f0d00ca
 			public const int timerTxt = 2131558602;
+			
+			// aapt resource value: 0x7f0d0286
+			public const int timer_btn = 2131559046;
+			
+			// aapt resource value: 0x7f0d0287
+			public const int timer_pause_btn = 2131559047;
+			
+			// aapt resource value: 0x7f0d0288
+			public const int timer_txt = 2131559048;
 			
 			// aapt resource value: 0x7f0d0023
 			public const int title = 2131558435;
@@ -1398,8 +2537,17 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d0085
 			public const int title_template = 2131558533;
 			
+			// aapt resource value: 0x7f0d0289
+			public const int title_text = 2131559049;
+			
 			// aapt resource value: 0x7f0d00c9
 			public const int toolHelp = 2131558601;
+			
+			// aapt resource value: 0x7f0d028a
+			public const int toolIcon = 2131559050;
+			
+			// aapt resource value: 0x7f0d028b
+			public const int tool_help = 2131559051;
 			
 			// aapt resource value: 0x7f0d00a4
 			public const int toolbar = 2131558564;
@@ -1421,6 +2569,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d01d8
 			public const int topTabBarButtonContainer = 2131558872;
+			
+			// aapt resource value: 0x7f0d028c
+			public const int totalAmount_txt = 2131559052;
 			
 			// aapt resource value: 0x7f0d00de
 			public const int totalTxt = 2131558622;
@@ -1446,11 +2597,23 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d01ef
 			public const int trimesterLine = 2131558895;
 			
+			// aapt resource value: 0x7f0d028d
+			public const int tv_Help = 2131559053;
+			
+			// aapt resource value: 0x7f0d028e
+			public const int tv_about_cysarex = 2131559054;
+			
+			// aapt resource value: 0x7f0d028f
+			public const int tv_toolbar_title = 2131559055;
+			
 			// aapt resource value: 0x7f0d0180
 			public const int twoBabyBtn = 2131558784;
 			
 			// aapt resource value: 0x7f0d01b3
 			public const int txtAnswer = 2131558835;
+			
+			// aapt resource value: 0x7f0d0290
+			public const int txtBirthDate = 2131559056;
 			
 			// aapt resource value: 0x7f0d019f
 			public const int txtBloodPressure = 2131558815;
@@ -1473,6 +2636,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d01a9
 			public const int txtTests = 2131558825;
 			
+			// aapt resource value: 0x7f0d0291
+			public const int txtTitle = 2131559057;
+			
 			// aapt resource value: 0x7f0d01a7
 			public const int txtUltrasound = 2131558823;
 			
@@ -1485,6 +2651,12 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d01a5
 			public const int txtWeightProgress = 2131558821;
 			
+			// aapt resource value: 0x7f0d0292
+			public const int ultrasoundLabel = 2131559058;
+			
+			// aapt resource value: 0x7f0d0293
+			public const int ultrasoundValue = 2131559059;
+			
 			// aapt resource value: 0x7f0d003c
 			public const int uniform = 2131558460;
 			
@@ -1493,9 +2665,21 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d0009
 			public const int up = 2131558409;
+			
+			// aapt resource value: 0x7f0d0294
+			public const int upcoming_classes_listitem_arrowchar = 2131559060;
+			
+			// aapt resource value: 0x7f0d0295
+			public const int upcoming_classes_listitem_title = 2131559061;
+			
+			// aapt resource value: 0x7f0d0296
+			public const int upcoming_classes_listview = 2131559062;
 
 			// aapt resource value: 0x7f0d0035
 			public const int useLogo = 2131558453;
+			
+			// aapt resource value: 0x7f0d0297
+			public const int vPager = 2131559063;
 			
 			// aapt resource value: 0x7f0d01e7
 			public const int viewPager = 2131558887;
@@ -1503,8 +2687,17 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d001b
 			public const int view_offset_helper = 2131558427;
 			
+			// aapt resource value: 0x7f0d0298
+			public const int viewpager = 2131559064;
+			
 			// aapt resource value: 0x7f0d01f5
 			public const int visible = 2131558901;
+			
+			// aapt resource value: 0x7f0d0299
+			public const int visitorsLabel = 2131559065;
+			
+			// aapt resource value: 0x7f0d029a
+			public const int visitorsValue = 2131559066;
 			
 			// aapt resource value: 0x7f0d0149
 			public const int volume_item_container = 2131558729;
@@ -1539,14 +2732,44 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			// aapt resource value: 0x7f0d01e2
 			public const int weekByWeekTitle = 2131558882;
 			
+			// aapt resource value: 0x7f0d029b
+			public const int weeklyUpdates = 2131559067;
+			
+			// aapt resource value: 0x7f0d029c
+			public const int weeksPregnantLabel = 2131559068;
+			
+			// aapt resource value: 0x7f0d029d
+			public const int weeksPregnantValue = 2131559069;
+			
 			// aapt resource value: 0x7f0d01f3
 			public const int weightChangeTxt = 2131558899;
+			
+			// aapt resource value: 0x7f0d029e
+			public const int weightProgressLabel = 2131559070;
+			
+			// aapt resource value: 0x7f0d029f
+			public const int weightProgressValue = 2131559071;
 			
 			// aapt resource value: 0x7f0d01f1
 			public const int weightTxt = 2131558897;
 			
+			// aapt resource value: 0x7f0d02a0
+			public const int weight_tracker_add_log_btn = 2131559072;
+			
+			// aapt resource value: 0x7f0d02a1
+			public const int weight_tracker_currentweight_txt = 2131559073;
+			
+			// aapt resource value: 0x7f0d02a2
+			public const int weight_tracker_prepregnancy_txt = 2131559074;
+			
+			// aapt resource value: 0x7f0d02a3
+			public const int weight_tracker_weightchange_txt = 2131559075;
+			
 			// aapt resource value: 0x7f0d00e0
 			public const int wetBtn = 2131558624;
+			
+			// aapt resource value: 0x7f0d02a4
+			public const int wet_btn = 2131559076;
 			
 			// aapt resource value: 0x7f0d0029
 			public const int wide = 2131558441;
@@ -1556,6 +2779,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			
 			// aapt resource value: 0x7f0d003d
 			public const int wrap_content = 2131558461;
+			
+			// aapt resource value: 0x7f0d02a5
+			public const int yesButton = 2131559077;
 
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1660,6 +2886,210 @@ namespace Cysarex.Pregnancy.Mobile.Droid {
 			}
 			
 			private Interpolator() {
+			}
+		}
+		
+		public partial class Layout {
+			
+			// aapt resource value: 0x7f040000
+			public const int AfterBabyPhoto = 2130968576;
+			
+			// aapt resource value: 0x7f040001
+			public const int AlertDialogFragment = 2130968577;
+			
+			// aapt resource value: 0x7f040002
+			public const int AppSettings = 2130968578;
+			
+			// aapt resource value: 0x7f040003
+			public const int ContentMap = 2130968579;
+			
+			// aapt resource value: 0x7f040004
+			public const int ContentSectionNav = 2130968580;
+			
+			// aapt resource value: 0x7f040005
+			public const int ContentsFragment = 2130968581;
+			
+			// aapt resource value: 0x7f040006
+			public const int DialogFragment = 2130968582;
+			
+			// aapt resource value: 0x7f04003a
+			public const int EmptyStateFragment = 2130968634;
+			
+			// aapt resource value: 0x7f040007
+			public const int ExportContentsFragment = 2130968583;
+			
+			// aapt resource value: 0x7f040008
+			public const int InputDate = 2130968584;
+			
+			// aapt resource value: 0x7f040009
+			public const int InputRadio = 2130968585;
+			
+			// aapt resource value: 0x7f04000a
+			public const int InputText = 2130968586;
+			
+			// aapt resource value: 0x7f04000b
+			public const int PhotoAlbumEmptyFrag = 2130968587;
+			
+			// aapt resource value: 0x7f04000c
+			public const int PhotoAlbumViewFragment = 2130968588;
+			
+			// aapt resource value: 0x7f04000d
+			public const int PhotoDetailsFragment = 2130968589;
+			
+			// aapt resource value: 0x7f04000e
+			public const int PrenatalVisitsFragLayout = 2130968590;
+			
+			// aapt resource value: 0x7f040033
+			public const int QuestionAndAnswerView = 2130968627;
+			
+			// aapt resource value: 0x7f04000f
+			public const int SectionTileItem = 2130968591;
+			
+			// aapt resource value: 0x7f040010
+			public const int TermsOfUseActivity = 2130968592;
+			
+			// aapt resource value: 0x7f040011
+			public const int TintedShadow = 2130968593;
+			
+			// aapt resource value: 0x7f040012
+			public const int TopTabBarFragment = 2130968594;
+			
+			// aapt resource value: 0x7f040013
+			public const int UploadDialogFragment = 2130968595;
+			
+			// aapt resource value: 0x7f040014
+			public const int about_cysarex_activity = 2130968596;
+			
+			// aapt resource value: 0x7f040015
+			public const int activity_about_baby = 2130968597;
+			
+			// aapt resource value: 0x7f040016
+			public const int activity_about_you = 2130968598;
+			
+			// aapt resource value: 0x7f040017
+			public const int activity_calculate_due_date = 2130968599;
+			
+			// aapt resource value: 0x7f040034
+			public const int activity_main = 2130968628;
+			
+			// aapt resource value: 0x7f040018
+			public const int activity_onboarding = 2130968600;
+			
+			// aapt resource value: 0x7f040035
+			public const int activity_pregnancy_and_baby = 2130968629;
+			
+			// aapt resource value: 0x7f040036
+			public const int activity_settings = 2130968630;
+			
+			// aapt resource value: 0x7f040019
+			public const int alert_feeding_log_add = 2130968601;
+			
+			// aapt resource value: 0x7f04001a
+			public const int doctors_note_fragment = 2130968602;
+			
+			// aapt resource value: 0x7f04001b
+			public const int fragment_contraction_timer = 2130968603;
+			
+			// aapt resource value: 0x7f04001c
+			public const int fragment_diaper_log = 2130968604;
+			
+			// aapt resource value: 0x7f04001d
+			public const int fragment_html_view = 2130968605;
+			
+			// aapt resource value: 0x7f04001e
+			public const int fragment_itemdetails = 2130968606;
+			
+			// aapt resource value: 0x7f04001f
+			public const int fragment_kickcounter = 2130968607;
+			
+			// aapt resource value: 0x7f040020
+			public const int fragment_labor_stage = 2130968608;
+			
+			// aapt resource value: 0x7f040021
+			public const int fragment_labor_stage_pager = 2130968609;
+			
+			// aapt resource value: 0x7f040022
+			public const int fragment_log = 2130968610;
+			
+			// aapt resource value: 0x7f040023
+			public const int fragment_log_container = 2130968611;
+			
+			// aapt resource value: 0x7f040024
+			public const int fragment_photo_edit = 2130968612;
+			
+			// aapt resource value: 0x7f040025
+			public const int fragment_section_tile_menu = 2130968613;
+			
+			// aapt resource value: 0x7f040026
+			public const int fragment_sectiondetail_weekbyweek = 2130968614;
+			
+			// aapt resource value: 0x7f040027
+			public const int fragment_simplelogcrud = 2130968615;
+			
+			// aapt resource value: 0x7f040028
+			public const int fragment_tool_feeding = 2130968616;
+			
+			// aapt resource value: 0x7f040029
+			public const int labor_positions_fragment = 2130968617;
+			
+			// aapt resource value: 0x7f04002a
+			public const int labor_positions_pager = 2130968618;
+			
+			// aapt resource value: 0x7f04002b
+			public const int pump_tracker = 2130968619;
+			
+			// aapt resource value: 0x7f04002c
+			public const int splash_activity = 2130968620;
+			
+			// aapt resource value: 0x7f04002d
+			public const int take_photo_dialog = 2130968621;
+			
+			// aapt resource value: 0x7f04002e
+			public const int upcoming_classes = 2130968622;
+			
+			// aapt resource value: 0x7f04002f
+			public const int upcoming_classes_listitem = 2130968623;
+			
+			// aapt resource value: 0x7f040030
+			public const int view_modal = 2130968624;
+			
+			// aapt resource value: 0x7f040031
+			public const int weight_tracker = 2130968625;
+			
+			// aapt resource value: 0x7f040032
+			public const int zoom_image_dialog = 2130968626;
+			
+			static Layout() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Layout() {
+			}
+		}
+		
+		public partial class Menu {
+			
+			// aapt resource value: 0x7f100000
+			public const int bottom_navigation_menu = 2131755008;
+			
+			static Menu() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Menu() {
+			}
+		}
+		
+		public partial class String {
+			
+			// aapt resource value: 0x7f0e0000
+			public const int ContractionLogTitle = 2131623936;
+			
+			static String() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private String() {
 			}
 		}
 	}

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using Envoc.Core.Common.Commands;
-using Envoc.Core.Common.Services;
 using Cysarex.Pregnancy.Mobile.Core.Features.Configuration;
 
 namespace Cysarex.Pregnancy.Mobile.Droid.PlatformServices

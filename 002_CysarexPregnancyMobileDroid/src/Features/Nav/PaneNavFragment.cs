@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Android.Support.V4.App;
-using Cysarex.Pregnancy.Mobile.Core.Features.Categories.Structure;
-using Cysarex.Pregnancy.Mobile.Core.Features.Nav.Structure;
 using Cysarex.Pregnancy.Mobile.Droid.Features.Shared;
 
 namespace Cysarex.Pregnancy.Mobile.Droid.Features.Nav

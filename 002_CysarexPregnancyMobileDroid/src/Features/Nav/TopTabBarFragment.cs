@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Cysarex.Pregnancy.Mobile.Droid.Controls;
-using Cysarex.Pregnancy.Mobile.Droid.Features.Nav.Events;
 using Cysarex.Pregnancy.Mobile.Droid.Features.Shared;
 using Cysarex.Pregnancy.Mobile.Droid.Helpers;
 using Android.Support.V4.View;
@@ -147,7 +146,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Nav
             }
         }
 
-        private void SetSelectedTab(string tabName)
+        public void SetSelectedTab(string tabName)
         {
             if (!fragments.ContainsKey(tabName) || selectedTab == tabName)
             {

@@ -305,9 +305,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
             }
             else
             {
-                Core.App.Logger.Log($"No action registered for the section {sectionName}.");
+                App.Logger.Log($"No action registered for the section {sectionName}.");
 
-                this.dialogView.ShowAlert($"{sectionName} coming soon!");
+                this.dialogView.ShowAlert(string.Empty, $"{sectionName} coming soon!");
             }
         }
 

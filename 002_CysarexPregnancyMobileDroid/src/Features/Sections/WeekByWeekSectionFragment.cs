@@ -1,5 +1,5 @@
 using AutoMapper;
-using Envoc.Core.Common;
+using Envoc.Core.Common.Queries;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,7 +16,6 @@ using Android.Widget;
 using Cysarex.Pregnancy.Mobile.Droid.Configuration;
 using Cysarex.Pregnancy.Mobile.Core;
 using Cysarex.Pregnancy.Mobile.Core.Features.Contents;
-using Cysarex.Pregnancy.Mobile.Core.Features.Migration;
 using Cysarex.Pregnancy.Mobile.Core.Features.Sections;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools;
 using Cysarex.Pregnancy.Mobile.Core.Features.WeekByWeek;
@@ -300,7 +299,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
 
         private void ClearExistingWeekByWeekContent()
         {
-            Fragment fragmentContainer = Activity.SupportFragmentManager?.FindFragmentById(Resource.Id.fragmentContainer);
+            Android.Support.V4.App.Fragment fragmentContainer = Activity.SupportFragmentManager?.FindFragmentById(Resource.Id.fragmentContainer);
             if (fragmentContainer == null)
             {
                 return;

@@ -7,7 +7,6 @@ using Android.OS;
 using Android.Util;
 using Android.Views;
 using Envoc.Core.Common.Mediator;
-using Envoc.Core.Common.Services;
 using Envoc.Core.Common.Commands;
 using Cysarex.Pregnancy.Mobile.Core.Features.Configuration;
 using Cysarex.Pregnancy.Mobile.Droid.Configuration;

@@ -10,7 +10,6 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
     using System;
     using System.Collections.Generic;
     using Cysarex.Pregnancy.Mobile.Droid.Messages;
-    using Envoc.Core.Common.Messages;
 
     public class AddItemEmptyStateFragment<T> : EmptyStateFragment where T : class, IIdentifiable, new()
     {

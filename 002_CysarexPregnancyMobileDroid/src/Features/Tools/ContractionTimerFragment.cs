@@ -16,7 +16,6 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
     using System.Collections.Generic;
     using System.Linq;
     using Cysarex.Pregnancy.Mobile.Droid.Messages;
-    using Envoc.Core.Common.Messages;
 
     public class ContractionTimerFragment : TimedSessionFragment<ContractionSession, ContractionTimerService>
     {

@@ -14,7 +14,6 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
     using Core.Features.Tools.DiaperLog;
     using Envoc.Core.Common.Queries;
     using Cysarex.Pregnancy.Mobile.Droid.Configuration;
-    using Cysarex.Pregnancy.Shared.BabyLog;
     using AppActivity = Android.App.Activity;
     using Core = Cysarex.Pregnancy.Mobile.Core;
     using Utilities = Cysarex.Pregnancy.Mobile.Droid.Helpers;

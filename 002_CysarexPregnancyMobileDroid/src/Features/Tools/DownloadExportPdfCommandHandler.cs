@@ -3,7 +3,6 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
     using System.IO;
     using Android.OS;
     using Core.Caching;
-    using Core.Commands;
     using Core.Extensions;
     using Core.Features.Tools;
     using Core.Features.Tools.Logs;
@@ -54,7 +53,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
                 return new CommandResultBase();
             }
 
-            return request.HasError(message: "Error downloading pdf.");
+            return request.HasError(string.Empty, "Error downloading pdf.");
         }
     }
 }

@@ -2,7 +2,6 @@ using Android.OS;
 using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
-using Cysarex.Pregnancy.Mobile.Core.Features.Shared;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools;
 using Cysarex.Pregnancy.Mobile.Droid.PlatformServices;
 using Envoc.Core.Common.Data;

@@ -13,7 +13,6 @@ using Cysarex.Pregnancy.Mobile.Droid.Configuration;
 using Android.App;
 using Android.Support.V7.App;
 using Cysarex.Pregnancy.Mobile.Droid.Features.Nav;
-using Cysarex.Pregnancy.Mobile.Droid.Features.PregnancyTodos;
 using Cysarex.Pregnancy.Mobile.Droid.Features.Shared;
 using Cysarex.Pregnancy.Mobile.Droid.PlatformServices;
 using System.Collections.Generic;

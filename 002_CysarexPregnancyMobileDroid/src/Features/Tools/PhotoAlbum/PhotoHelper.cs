@@ -15,7 +15,6 @@ using Cysarex.Pregnancy.Mobile.Core.Features.Tools;
 using Cysarex.Pregnancy.Mobile.Droid.Features.Nav;
 using Cysarex.Pregnancy.Mobile.Droid.PlatformServices;
 using Android.Net;
-using Cysarex.Pregnancy.Mobile.Droid.Features.PregnancyTodos;
 
 namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PhotoAlbum
 {

@@ -12,7 +12,6 @@ using Cysarex.Pregnancy.Mobile.Core.Features.Tools.PrenatalVisits;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.WeightTracker;
 using Cysarex.Pregnancy.Mobile.Droid.Configuration;
 using Cysarex.Pregnancy.Mobile.Droid.Controls;
-using Cysarex.Pregnancy.Mobile.Droid.Controls.AlertDialogs;
 using Cysarex.Pregnancy.Shared.Extensions;
 
 namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PrenatalVisit

@@ -92,7 +92,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.UpcomingClasses
                 };
 
                 var fragment = App.Resolve<HtmlContentFragment>();
-                fragment.Initialize(htmlProps);
+                fragment.Initialize(htmlProps, null);
                 Messenger.Publish(new SwitchTabContentFragmentMesssage(fragment));
             }
         }
