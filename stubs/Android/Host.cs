@@ -116,10 +116,10 @@ namespace Android.Runtime
 		/// (Environment.SpecialFolder.Personal) are its "files" folder.</summary>
 		public static string DataDirectory { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-data");
 		static string appDirectory;
-		/// <summary>Folder holding the app's Resources/ and Assets/ (default: the app assembly's folder).</summary>
+		/// <summary>Folder holding the app's Resources/ and Assets/ (default: the app assembly's folder, not a shadow copy's).</summary>
 		public static string AppDirectory
 		{
-			get => appDirectory ?? System.IO.Path.GetDirectoryName((AppAssembly ?? typeof(AndroidHost).Assembly).Location);
+			get => appDirectory ?? System.IO.Path.GetDirectoryName(new Uri((AppAssembly ?? typeof(AndroidHost).Assembly).CodeBase).LocalPath);
 			set => appDirectory = value;
 		}
 		public static Assembly AppAssembly { get; private set; }
