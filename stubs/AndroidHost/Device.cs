@@ -28,6 +28,7 @@ namespace AndroidDevice
 		readonly Assembly app;
 		readonly TextWriter output;
 		int intentsShown, errorsShown;
+		string notificationsShown = "none scheduled";
 
 		public Device(Assembly app, string dataDirectory, TextWriter output)
 		{
@@ -172,6 +173,11 @@ namespace AndroidDevice
 			}
 			var intents = AndroidHost.StartedIntents;
 			for (; intentsShown < intents.Count; intentsShown++) s.AppendLine("[intent] " + intents[intentsShown]);
+			string notifications;
+			lock (AndroidHost.Notifications)
+				notifications = AndroidHost.Notifications.Count == 0 ? "none scheduled" : $"{AndroidHost.Notifications.Count} scheduled, first "
+					+ AndroidHost.Notifications.Values.First() + ", last " + AndroidHost.Notifications.Values.Last();
+			if (notifications != notificationsShown) s.AppendLine("[notifications] " + (notificationsShown = notifications));
 			lock (AndroidHost.Errors)
 				for (; errorsShown < AndroidHost.Errors.Count; errorsShown++) s.AppendLine("[error] " + Brief(AndroidHost.Errors[errorsShown]));
 			return s.ToString();

@@ -2,10 +2,11 @@
  * The app's hub: a toolbar with the screen title and the settings image, a content frame and the
  * bottom navigation of the five tabs. Onboarding hands its answers over in the "UserSettings" extra,
  * which is stored on creation. While in front it shows whatever the rest of the app asks for through
- * the messenger: tool and section screens (put on the back stack), week changes, refreshes,
- * notification changes and downloaded PDFs.
+ * the messenger: tool and section screens (put on the back stack), week changes and refreshes; as long
+ * as it lives, notification changes and downloaded PDFs.
  */
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -13,6 +14,7 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Support.Design.Widget;
 using Android.Widget;
+using Envoc.Core.Common.PubSub;
 using Newtonsoft.Json;
 using Cysarex.Pregnancy.Mobile.Core;
 using Cysarex.Pregnancy.Mobile.Core.Features.Contents;
@@ -43,6 +45,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
         private TextView toolbarTitle;
         private ImageView settingsImg;
         private BottomNavigationView bottomNavigation;
+        private readonly List<ISubscription> lifetimeSubscriptions = new List<ISubscription>();
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -58,6 +61,20 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
 
             SaveUserSettings();
             ShowTab(Resource.Id.weekByWeek);
+
+            // The settings screens change the user's info, reset the app and export the tools while this one is paused under them.
+            Keep<NotificationsChangedMessage>(message =>
+            {
+                NotificationHelper.DeconfigureNotifications();
+                NotificationHelper.ConfigureNotifications();
+            });
+            Keep<PdfDownloadedMessage>(OpenPdf);
+        }
+
+        protected override void OnDestroy()
+        {
+            lifetimeSubscriptions.ForEach(App.Resolve<IMessenger>().Unsubscribe);
+            base.OnDestroy();
         }
 
         protected override void Configure()
@@ -71,12 +88,6 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
             On<SwitchWeekByWeekMessage>(message => (CurrentFragment() as WeekByWeekSectionFragment)?.PopulateWeekData(message.Week));
             On<CurrentWeekChangedMessage>(message => RefreshContent());
             On<ReloadContentsMessage>(message => RefreshContent());
-            On<NotificationsChangedMessage>(message =>
-            {
-                NotificationHelper.DeconfigureNotifications();
-                NotificationHelper.ConfigureNotifications();
-            });
-            On<PdfDownloadedMessage>(OpenPdf);
             On<NavigationToFeedingHistoryMessage>(message => (CurrentFragment() as TopTabBarFragment)?.SetSelectedTab("View History"));
         }
 
@@ -116,6 +127,11 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
         private void On<T>(Action<T> action)
         {
             Subscribe<T>(message => RunOnUiThread(() => action(message)));
+        }
+
+        private void Keep<T>(Action<T> action)
+        {
+            lifetimeSubscriptions.Add(App.Resolve<IMessenger>().Subscribe<T>(this, message => RunOnUiThread(() => action(message))));
         }
 
         private void SaveUserSettings()

@@ -27,7 +27,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Helpers
 
         public static void DeconfigureNotifications()
         {
-            for (int j = App.User.Weeks + 1; j <= 41; j++) {
+            for (int j = 1; j <= 41; j++) {
                 Plugin.LocalNotifications.LocalNotificationsImplementation.NotificationIconId = Resource.Drawable.mini_logo;
                 Plugin.LocalNotifications.CrossLocalNotifications.Current.Cancel(j);
             }

@@ -16,6 +16,7 @@ using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Exercise;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Feeding;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.FavoriteNames;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.KickCounter;
+using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestlye;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.PhoneNumbers;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.PrenatalTests;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.PrenatalVisits;
@@ -63,6 +64,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Configuration
             context.DeleteAll<PrenatalVisit>();
             context.DeleteAll<QuestionAndAnswer>();
             context.DeleteAll<Vaccine>();
+            context.DeleteAll<LifestyleChange>();
 
             // The result returned here is discarded.
             deletePhotosCommandHandler.Execute(new DeletePhotosCommand());
