@@ -82,7 +82,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
             contentsFragment = CreateContentsFragment(ContentHelper.ConvertToReadonlyContents(contents, GetFormattedResponse));
             ChildFragmentManager
                 .BeginTransaction()
-                .Replace(Resource.Id.scrollView, contentsFragment)
+                .Replace(Resource.Id.layoutContents, contentsFragment)
                 .Commit();
         }
 
@@ -129,7 +129,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
             {
                 var section = MakeExportSection();
                 var compareAmt = 0;
-                if (section.Title == "Dr. Instructions for Labor")
+                if (section.Title == "Dr. Instructions for Labor" || section.Title == "dr-instructions-for-labor")
                 {
                     compareAmt = 4;
                 }
@@ -406,7 +406,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
             {
                 var inputProp = c.Properties as InputProperties;
 
-                if (trackerSection.Title == "Dr. Instructions for Labor" && c.Properties is HtmlProperties)
+                if ((trackerSection.Title == "Dr. Instructions for Labor" || trackerSection.Title == "dr-instructions-for-labor") && c.Properties is HtmlProperties)
                 {
                     var htmlTpl = c.Properties as HtmlProperties;
                     var exportObj = new ExportInputResponse

@@ -42,11 +42,11 @@
 
         public override void OnCreate(Bundle savedInstanceState)
         {
-            base.OnCreate(savedInstanceState);
             // The adapter starts with an empty list, so the grid shows no tiles until
             // SectionsLoaded supplies items. Because the adapter belongs to the fragment and not
             // to the view, it keeps its items when the view is rebuilt.
             sectionTileAdapter = new SectionTileMenuCellAdapter(AppState.CurrentActivity, new List<Section>());
+            base.OnCreate(savedInstanceState);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

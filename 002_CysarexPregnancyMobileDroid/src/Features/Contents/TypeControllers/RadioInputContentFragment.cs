@@ -67,6 +67,28 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
 
         private void ConfigureSegmentedControl()
         {
+            var response = GetValue();
+            var segments = new List<Button>();
+
+            foreach (var option in Properties.Options)
+            {
+                var segment = new Button(Context) { Text = GetOptionLabel(option), Selected = IsSelected(response, option) };
+                segment.SetAllCaps(false);
+                segment.SetBackgroundResource(segment.Selected ? Resource.Drawable.SegmentHighlightedBackground : Resource.Drawable.SegmentNormalBackground);
+                segment.Click += (sender, e) =>
+                {
+                    foreach (var item in segments)
+                    {
+                        item.Selected = item == segment;
+                        item.SetBackgroundResource(item.Selected ? Resource.Drawable.SegmentHighlightedBackground : Resource.Drawable.SegmentNormalBackground);
+                    }
+
+                    ValueChanged(option);
+                };
+
+                segments.Add(segment);
+                this.radioButtonLayoutContainer.AddView(segment);
+            }
         }
 
         private void ConfigureRadioButtons()

@@ -271,7 +271,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PrenatalVisit
 
                 if (txtDueDate != null)
                 {
-                    var dueDateText = visit.Date?.ToLocalDateString();
+                    var dueDateText = visit.DueDate;
                     if (!string.IsNullOrEmpty(dueDateText))
                     {
                         txtDueDate.Text = dueDateText;
