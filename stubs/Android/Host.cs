@@ -165,6 +165,11 @@ namespace Android.Runtime
 		{
 			Init(app);
 			Run(() => { CreateApplication(); LaunchMainLauncher(); });
+			// a launcher without history (a splash) hands over to the next screen once its work, network included, is done
+			var launcher = TopActivity;
+			var waited = Stopwatch.StartNew();
+			while (launcher != null && launcher.NoHistory && TopActivity == launcher && waited.ElapsedMilliseconds < MaxWaitMs)
+				Wait(50);
 		}
 
 		public static Application CreateApplication()
