@@ -6,6 +6,7 @@
  * notification changes and downloaded PDFs.
  */
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -43,6 +44,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
         private TextView toolbarTitle;
         private ImageView settingsImg;
         private BottomNavigationView bottomNavigation;
+        // The title each screen left on the back stack had, shown again when back returns to it.
+        private readonly Dictionary<Fragment, string> titles = new Dictionary<Fragment, string>();
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -84,6 +87,16 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
         {
             settingsImg.Click -= HandleSettingsClicked;
             bottomNavigation.NavigationItemSelected -= HandleNavigationItemSelected;
+        }
+
+        public override void OnBackPressed()
+        {
+            base.OnBackPressed();
+            var fragment = CurrentFragment();
+            if (fragment != null && titles.TryGetValue(fragment, out var title))
+            {
+                ChangeTitle(title);
+            }
         }
 
         public void ChangeTitle(string title)
@@ -140,6 +153,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
             while (SupportFragmentManager.PopBackStackImmediate())
             {
             }
+            titles.Clear();
 
             Fragment fragment;
             switch (itemId)
@@ -183,6 +197,12 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
 
         private void ShowContent(Fragment fragment)
         {
+            var current = CurrentFragment();
+            if (current != null)
+            {
+                titles[current] = toolbarTitle.Text;
+            }
+
             SupportFragmentManager.BeginTransaction()
                 .Replace(Resource.Id.content_frame, fragment)
                 .AddToBackStack(null)

@@ -55,6 +55,13 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
 
         private void AddContentFragments(View view)
         {
+            // A view made again (back from another screen) gets new content fragments: the old ones go.
+            foreach (var old in ChildFragments)
+            {
+                ChildFragmentManager.BeginTransaction().Remove(old).Commit();
+            }
+            ChildFragments.Clear();
+
             if (contents != null)
             {
                 for (int i = 0; i < contents.Count; i++)
