@@ -232,8 +232,6 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
             currentWeek = week;
             babyIsBorn = WeekByWeekHelper.BabyIsBorn(currentWeek);
 
-            ClearExistingWeekByWeekContent();
-
             btnPreviousWeek.Visibility = (WeekByWeekHelper.ShouldShowPrevButton(week)) ? ViewStates.Visible : ViewStates.Invisible;
             btnNextWeek.Visibility = (WeekByWeekHelper.ShouldShowNextButton(week)) ? ViewStates.Visible : ViewStates.Invisible;
 
@@ -256,6 +254,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
         
         private void SectionsLoaded(List<Section> sections)
         {
+            // Cleared here, not when the load starts: two loads may overlap (a refresh right after a week change).
+            ClearExistingWeekByWeekContent();
+
             var contents = Mediator.Request(new GetContentsBySectionQuery(sections.Select(x => x.Id).ToList()));
             
             var toolLinks = Mediator.Request(new GetWeekByWeekToolLinksQuery(currentWeek));
@@ -299,17 +300,13 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
 
         private void ClearExistingWeekByWeekContent()
         {
-            Android.Support.V4.App.Fragment fragmentContainer = Activity.SupportFragmentManager?.FindFragmentById(Resource.Id.fragmentContainer);
-            if (fragmentContainer == null)
+            // The cards whose adding is still pending go too.
+            var fragmentManager = Activity.SupportFragmentManager;
+            foreach (var contentsFragment in ChildFragments.Union(fragmentManager.Fragments.Where(x => x?.GetType() == typeof(ContentsFragment))).ToList())
             {
-                return;
+                fragmentManager.BeginTransaction().Remove(contentsFragment).Commit();
             }
-
             ChildFragments.Clear();
-            foreach (var contentsFragment in fragmentContainer.FragmentManager.Fragments.Where(x => x?.GetType() == typeof(ContentsFragment)))
-            {
-                Activity.SupportFragmentManager.BeginTransaction().Remove(contentsFragment).Commit();
-            }
         }
 
         private void GetImageNames()
