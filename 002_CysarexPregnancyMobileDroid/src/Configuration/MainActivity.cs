@@ -77,7 +77,11 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
                 NotificationHelper.ConfigureNotifications();
             });
             On<PdfDownloadedMessage>(OpenPdf);
-            On<NavigationToFeedingHistoryMessage>(message => (CurrentFragment() as TopTabBarFragment)?.SetSelectedTab("View History"));
+            On<NavigationToFeedingHistoryMessage>(message =>
+            {
+                (CurrentFragment() as TopTabBarFragment)?.SetSelectedTab("View History");
+                App.Resolve<Envoc.Core.Common.PubSub.IMessenger>().Publish(new RefreshLogFilterContentMessage());
+            });
         }
 
         protected override void Deconfigure()

@@ -1,6 +1,6 @@
   /*
-   * Shows sections as a grid of tiles and opens the one the user taps. OnCreate lets the base
-   * class send the sections request, then creates an empty adapter. OnCreateView puts that adapter
+   * Shows sections as a grid of tiles and opens the one the user taps. OnCreate creates an empty
+   * adapter, then lets the base class send the sections request. OnCreateView puts that adapter
    * on the GridView. SectionsLoaded fills the adapter and keeps the same list so a tapped grid
    * position can be matched to its section. A tap sends a LoadSectionCommand through the Mediator
    * and sets the host activity's title to the section's name.
@@ -42,11 +42,11 @@
 
         public override void OnCreate(Bundle savedInstanceState)
         {
-            base.OnCreate(savedInstanceState);
             // The adapter starts with an empty list, so the grid shows no tiles until
             // SectionsLoaded supplies items. Because the adapter belongs to the fragment and not
             // to the view, it keeps its items when the view is rebuilt.
             sectionTileAdapter = new SectionTileMenuCellAdapter(AppState.CurrentActivity, new List<Section>());
+            base.OnCreate(savedInstanceState);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -22,7 +22,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.KickCounter
             if (duration < TimeSpan.FromMinutes(13)) return false;
 
             var diff = duration.TotalMinutes / 12.0;
-            return (session.KickCount == 0) || ((int)diff < session.KickCount);            
+            return (session.KickCount == 0) || (session.KickCount < (int)diff);
         }
     }
 }

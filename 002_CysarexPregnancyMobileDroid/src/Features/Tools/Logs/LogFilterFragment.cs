@@ -104,7 +104,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.Logs
             logFragment = App.Resolve<LogFragment<T>>();
             logFragment.SetConfiguration(logConfiguration);
             ChildFragmentManager.BeginTransaction()
-                                .Add(Cysarex.Pregnancy.Mobile.Droid.Resource.Id.frame_log, logFragment)
+                                .Replace(Cysarex.Pregnancy.Mobile.Droid.Resource.Id.frame_log, logFragment)
                                 .Commit();
         }
     }

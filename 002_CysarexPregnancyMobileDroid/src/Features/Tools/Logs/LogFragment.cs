@@ -185,6 +185,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.Logs
 							cell.SetPadding(0, 15, 0, 15);
 							cell.Typeface = FontHelper.OpenSans(Context.Assets);
 							cell.SetTextColor(ColorHelper.GetColorResource(Context, Resource.Color.colorPrimaryFont40));
+							if (configuration.RowHasWarningWhen?.Invoke(entry) == true)
+								cell.SetTextColor(Cysarex.Pregnancy.Shared.Layouts.LogStyle.CellWarningFont.Color.ToAndroidColor());
 							cell.SetBackgroundResource(rowIndex % 2 == 0 ? Resource.Drawable.logCellBackgroundLight : Resource.Drawable.logCellBackgroundDark);
 							cell.Text = currentColumn.CellFn.Invoke(entry);
 							row.Tag = "Click";
