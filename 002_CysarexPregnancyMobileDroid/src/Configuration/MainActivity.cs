@@ -46,6 +46,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
         private ImageView settingsImg;
         private BottomNavigationView bottomNavigation;
         private readonly List<ISubscription> lifetimeSubscriptions = new List<ISubscription>();
+        // The title each screen left on the back stack had, shown again when back returns to it.
+        private readonly Dictionary<Fragment, string> titles = new Dictionary<Fragment, string>();
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -88,13 +90,27 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
             On<SwitchWeekByWeekMessage>(message => (CurrentFragment() as WeekByWeekSectionFragment)?.PopulateWeekData(message.Week));
             On<CurrentWeekChangedMessage>(message => RefreshContent());
             On<ReloadContentsMessage>(message => RefreshContent());
-            On<NavigationToFeedingHistoryMessage>(message => (CurrentFragment() as TopTabBarFragment)?.SetSelectedTab("View History"));
+            On<NavigationToFeedingHistoryMessage>(message =>
+            {
+                (CurrentFragment() as TopTabBarFragment)?.SetSelectedTab("View History");
+                App.Resolve<Envoc.Core.Common.PubSub.IMessenger>().Publish(new RefreshLogFilterContentMessage());
+            });
         }
 
         protected override void Deconfigure()
         {
             settingsImg.Click -= HandleSettingsClicked;
             bottomNavigation.NavigationItemSelected -= HandleNavigationItemSelected;
+        }
+
+        public override void OnBackPressed()
+        {
+            base.OnBackPressed();
+            var fragment = CurrentFragment();
+            if (fragment != null && titles.TryGetValue(fragment, out var title))
+            {
+                ChangeTitle(title);
+            }
         }
 
         public void ChangeTitle(string title)
@@ -156,6 +172,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
             while (SupportFragmentManager.PopBackStackImmediate())
             {
             }
+            titles.Clear();
 
             Fragment fragment;
             switch (itemId)
@@ -199,6 +216,12 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Configuration
 
         private void ShowContent(Fragment fragment)
         {
+            var current = CurrentFragment();
+            if (current != null)
+            {
+                titles[current] = toolbarTitle.Text;
+            }
+
             SupportFragmentManager.BeginTransaction()
                 .Replace(Resource.Id.content_frame, fragment)
                 .AddToBackStack(null)
