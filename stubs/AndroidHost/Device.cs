@@ -1,7 +1,8 @@
 /*
  * Stands in for an Android phone: a plain text screen and touch. It starts the app through the Android stand-in
  * (Application, then the MainLauncher activity), takes one command a line and, after each, prints the top
- * activity's title, its visible view tree and any open dialog on top.
+ * activity's title, its visible view tree and any open dialog on top (then new intents, the scheduled notifications
+ * when they change, and errors).
  * Commands: screen | tap <id|text> | type <id> <text> | item <id> <n> | page <id> <n> | date <yyyy-mm-dd> |
  * time <hh:mm> | js [n] <json> | back | wait <ms> | quit   (<id>:<n> picks the n-th view with that id)
  */
