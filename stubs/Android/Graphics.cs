@@ -47,7 +47,10 @@ namespace Android.Graphics
 	{
 		Typeface(string name) { Name = name; }
 		internal string Name;
+		public TypefaceStyle Style { get; private set; }
+		public bool IsBold => (Style & TypefaceStyle.Bold) != 0;
 		public static Typeface Default { get; } = new Typeface("default");
+		public static Typeface Create(Typeface family, TypefaceStyle style) => new Typeface((family ?? Default).Name) { Style = style };
 		/// <summary>Fails as Android does when the font file is not among the assets.</summary>
 		public static Typeface CreateFromAsset(AssetManager mgr, string path)
 		{

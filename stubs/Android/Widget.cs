@@ -60,7 +60,7 @@ namespace Android.Widget
 		public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 		public void SetTextColor(Color color) => TextColor = color;
 		public void SetTextSize(ComplexUnitType unit, float size) => TextSize = size;
-		public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = tf;
+		public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = Typeface.Create(tf, style);
 		public void SetAllCaps(bool allCaps) => AllCaps = allCaps;
 	}
 

@@ -208,6 +208,8 @@ namespace AndroidDevice
 				case TextView text:
 					parts.Add(Quote(text.Text));
 					if (string.IsNullOrEmpty(text.Text) && !string.IsNullOrEmpty(text.Hint)) parts.Add("hint=" + Quote(text.Hint));
+					if (text.Typeface?.IsBold == true) parts.Add("(bold)");
+					if ((text.PaintFlags & Android.Graphics.PaintFlags.StrikeThruText) != 0) parts.Add("(struck)");
 					break;
 				case Toolbar bar when !string.IsNullOrEmpty(bar.Title): parts.Add(Quote(bar.Title)); break;
 				case ImageView image when AndroidHost.ImageOf(image) is string name: parts.Add("img=" + name); break;

@@ -1,3 +1,4 @@
+using Cysarex.Pregnancy.Mobile.Core.Extensions;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Logs;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.PhoneNumbers
@@ -9,7 +10,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.PhoneNumbers
 		{
 			AddColumn("Title", x => x.Title);
 			AddColumn("Name", x => x.Name);
-			AddColumn("Phone Number", x => x.Number);
+			AddColumn("Phone Number", x => x.Number?.FormatPhoneNumber());
 		}
 	}
 }

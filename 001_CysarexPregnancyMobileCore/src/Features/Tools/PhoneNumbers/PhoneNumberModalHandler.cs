@@ -1,3 +1,4 @@
+using Cysarex.Pregnancy.Mobile.Core.Extensions;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Logs;
 using Cysarex.Pregnancy.Mobile.Core.Mediator;
 using Cysarex.Pregnancy.Shared.Properties;
@@ -26,7 +27,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.PhoneNumbers
 			var readOnlyValue = base.GetReadOnlyValue(inputProps);
 
 			if (inputProps.Key == "Phone Number")
-				readOnlyValue = $"<a data-call='{readOnlyValue}'>{readOnlyValue}</a>";
+				readOnlyValue = $"<a data-call='{readOnlyValue}'>{readOnlyValue.FormatPhoneNumber()}</a>";
 
 			return readOnlyValue;
 		}

@@ -168,7 +168,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.ApprovedMedication
 
         void DisposeImage()
         {
-            if (imgPhoto != null)
+            if ((imgPhoto?.Drawable as BitmapDrawable)?.Bitmap != null)
             {
                 ((BitmapDrawable)imgPhoto.Drawable).Bitmap.Recycle();
             }
