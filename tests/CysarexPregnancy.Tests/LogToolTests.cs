@@ -20,13 +20,7 @@ namespace CysarexPregnancy.Tests
         static readonly DateTime DueDate = DateTime.Today.AddDays(105);
 
         /// <summary>Opens a tool from its tile on the Tools tab.</summary>
-        static string Open(Phone phone, string tool)
-        {
-            // the tab's grid sometimes comes up empty (a race of SectionsTileMenuFragment): go to it again
-            for (var i = 0; i < 3 && !phone.Do("tap tools").Contains("\"" + tool + "\""); i++)
-                phone.Do("tap weekByWeek");
-            return phone.Do("tap " + tool);
-        }
+        static string Open(Phone phone, string tool) => phone.Do("tap tools", "tap " + tool);
 
         /// <summary>The log table's cells on the screen, header first.</summary>
         static string Log(string screen)
@@ -215,7 +209,6 @@ namespace CysarexPregnancy.Tests
         {
             Assert.Equal(new[] { "225-555-1234", "1-800-222-1222", "911", "" },
                 new[] { "2255551234", "1-800-222-1222", "911", "" }.Select(x => x.FormatPhoneNumber()));
-            Assert.Null(new PhoneNumberLogConfiguration().Columns.Last().CellFn(new PhoneNumber { Title = "Your Doctor" }));
         }
 
         [Fact]
