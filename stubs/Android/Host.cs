@@ -266,6 +266,8 @@ namespace Android.Runtime
 		public static string IdName(int id) => id == 0 || id == -1 ? null : AppResources.Name("Id", id);
 		public static int IdOf(string name) => AppResources.Id("Id", name);
 		public static string DrawableName(int id) => id == 0 ? null : AppResources.Name("Drawable", id);
+		/// <summary>The drawable the app set as the view's background (SetBackgroundResource), by name.</summary>
+		public static string BackgroundOf(View view) => view.Background is Android.Graphics.Drawables.ResourceDrawable r ? DrawableName(r.ResourceId) : null;
 		public static string ImageOf(ImageView view) => view.ImageResource != 0 ? DrawableName(view.ImageResource) : view.Drawable is Android.Graphics.Drawables.BitmapDrawable b && b.Bitmap != null ? $"bitmap {b.Bitmap.Width}x{b.Bitmap.Height}" : null;
 		public static string HtmlOf(WebView view) => view.Html;
 		public static string UrlOf(WebView view) => view.Url;

@@ -216,6 +216,7 @@ namespace AndroidDevice
 				case DatePicker date: parts.Add(date.DateTime.ToString("yyyy-MM-dd")); break;
 				case TimePicker clock: parts.Add($"{clock.Hour:00}:{clock.Minute:00}"); break;
 			}
+			if ((view is ImageView || plain.Contains(view.GetType())) && AndroidHost.BackgroundOf(view) is string bg) parts.Add("bg=" + bg);
 			if (view is CompoundButton check) parts.Add(check.Checked ? "[x]" : "[ ]");
 			if (view.Selected && !(view.Parent is View p && p.Selected)) parts.Add("(selected)");
 			if (!view.Enabled) parts.Add("(disabled)");

@@ -179,6 +179,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
             if (babyIsBorn)
             {
                 ConfigureAfterBabyPhoto();
+                // a refresh that overlaps this one (delivered: the week-changed refresh and this fragment's own) subscribes the same view
+                layoutPhoto.Click -= HandlePhotoClicked;
                 layoutPhoto.Click += HandlePhotoClicked;
 
                 viewPager.Visibility = ViewStates.Gone;

@@ -37,7 +37,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.UpcomingClasses
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             progress = ProgressView.ShowLoading(Activity);
-            classApiService.GetClasses(ClassesLoaded);
+            // offline or failed, ClassesLoaded never runs: the spinner (not cancelable) must not stay
+            classApiService.GetClasses(ClassesLoaded).ContinueWith(task => { if (classes == null) progress.Dismiss(); });
 
             var view = inflater.Inflate(Resource.Layout.upcoming_classes, container, false);
             listView = view.FindViewById<ListView>(Resource.Id.upcoming_classes_listview);
