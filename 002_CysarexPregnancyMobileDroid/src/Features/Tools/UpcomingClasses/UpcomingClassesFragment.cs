@@ -37,11 +37,12 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.UpcomingClasses
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             progress = ProgressView.ShowLoading(Activity);
-            // offline or failed, ClassesLoaded never runs: the spinner (not cancelable) must not stay
-            classApiService.GetClasses(ClassesLoaded).ContinueWith(task => { if (classes == null) progress.Dismiss(); });
 
             var view = inflater.Inflate(Resource.Layout.upcoming_classes, container, false);
             listView = view.FindViewById<ListView>(Resource.Id.upcoming_classes_listview);
+            // after the list is found: a quick answer fills it before this returns. Offline or failed, ClassesLoaded
+            // never runs: the spinner (not cancelable) must not stay
+            classApiService.GetClasses(ClassesLoaded).ContinueWith(task => { if (classes == null) progress.Dismiss(); });
 
             ((MainActivity)Activity).ChangeTitle("Upcoming Classes");
 
