@@ -215,6 +215,8 @@ namespace AndroidDevice
 				case TextView text:
 					parts.Add(Quote(text.Text));
 					if (string.IsNullOrEmpty(text.Text) && !string.IsNullOrEmpty(text.Hint)) parts.Add("hint=" + Quote(text.Hint));
+					if (text.Typeface?.IsBold == true) parts.Add("(bold)");
+					if ((text.PaintFlags & Android.Graphics.PaintFlags.StrikeThruText) != 0) parts.Add("(struck)");
 					break;
 				case Toolbar bar when !string.IsNullOrEmpty(bar.Title): parts.Add(Quote(bar.Title)); break;
 				case ImageView image when AndroidHost.ImageOf(image) is string name: parts.Add("img=" + name); break;
@@ -223,6 +225,7 @@ namespace AndroidDevice
 				case DatePicker date: parts.Add(date.DateTime.ToString("yyyy-MM-dd")); break;
 				case TimePicker clock: parts.Add($"{clock.Hour:00}:{clock.Minute:00}"); break;
 			}
+			if ((view is ImageView || plain.Contains(view.GetType())) && AndroidHost.BackgroundOf(view) is string bg) parts.Add("bg=" + bg);
 			if (view is CompoundButton check) parts.Add(check.Checked ? "[x]" : "[ ]");
 			if (view.Selected && !(view.Parent is View p && p.Selected)) parts.Add("(selected)");
 			if (!view.Enabled) parts.Add("(disabled)");
