@@ -1,7 +1,9 @@
-// Sends a tapped element's data-action (navigate, link, phone, email, save) and data-data to the app.
+// Sends a tapped element's data-action (navigate, link, phone, email, save) and data-data to the app;
+// a data-call link sends the phone action with its number.
 document.addEventListener('click', function (e) {
-  var el = e.target.closest('[data-action]');
+  var el = e.target.closest('[data-action], [data-call]');
   if (!el) return;
   e.preventDefault();
-  CSharp.HandleMessage(JSON.stringify({ action: el.dataset.action, data: el.dataset.data }));
+  var call = el.dataset.call;
+  CSharp.HandleMessage(JSON.stringify(call !== undefined ? { action: 'phone', data: call } : { action: el.dataset.action, data: el.dataset.data }));
 });

@@ -91,6 +91,8 @@ namespace AndroidDevice
 					if (!(Find(first) is EditText edit)) return $"no text field {first}";
 					if (!edit.Enabled) return $"{first} is disabled";
 					edit.RequestFocus();
+					// a number field takes what a phone's number keyboard has: digits, and the point when it is decimal
+					if (((int)edit.InputType & 0xF) == (int)Android.Text.InputTypes.ClassNumber) second = new string(second.Where(c => char.IsDigit(c) || (c == '.' && edit.InputType.HasFlag(Android.Text.InputTypes.NumberFlagDecimal))).ToArray());
 					edit.Text = second;
 					return null;
 				case "item":

@@ -39,7 +39,16 @@ namespace CysarexPregnancy.Tests
                 foreach (var line in new[] { "I would like to move around during labor Yes", "Pain relief Natural", "Who will be with you? Partner Sam", "Dim the lights Yes" })
                     Assert.Contains($"WebView \"{line}\"", preferences);
 
-                var journal = phone.Do("tap afterBaby", "tap Baby Journal", "tap btnEdit");
+                // the read-only view and its PDF hold the second baby's answers and the birth time that was picked
+                var readOnly = phone.Do("tap afterBaby", "tap Baby Journal");
+                foreach (var line in new[] { "Baby's Name (2) Leo", "Baby's Gender (2) Girl", "Birth Date and Time 04/30/2027 14:30" })
+                    Assert.Contains($"WebView \"{line}\"", readOnly);
+                phone.Do("tap btnExport");
+                var pdf = PdfText(phone, "baby-journal.pdf");
+                Assert.Contains("(Leo) Tj", pdf);
+                Assert.Contains("(04/30/2027 14:30) Tj", pdf);
+
+                var journal = phone.Do("tap btnEdit");
                 foreach (var line in new[] { "EditText #editText \"Leo\"", "Button \"Girl\" (selected)", "EditText #editText \"04/30/2027, 2:30 PM\"" })
                     Assert.Contains(line, journal);
 
@@ -98,7 +107,7 @@ namespace CysarexPregnancy.Tests
             using (var phone = Phone.Onboarded(due))
             {
                 phone.Do("tap tools", "tap Prenatal Visits", "tap My First Prenatal Visit", "tap dateValue", $"date {DateTime.Today.AddDays(-10):yyyy-MM-dd}",
-                    "type myWeightValue 150", "type bloodPressureValue 120/80", "type visitorsValue Sam",
+                    "type myWeightValue 150 lbs", "type bloodPressureValue 120/80", "type visitorsValue Sam",
                     "tap addQuestionButton", "type editText Is coffee ok?", "tap Save", "type txtAnswer One cup a day", "back");
 
                 var visit = phone.Do("tap My First Prenatal Visit");
@@ -111,6 +120,9 @@ namespace CysarexPregnancy.Tests
                 phone.Do("tap lblDeleteIcon", "tap Delete", "back");
                 Assert.DoesNotContain("Is coffee ok?", phone.Do("tap My First Prenatal Visit"));
                 Assert.Empty(mediator.Request(new GetAllQuestionAnswerQuery()));
+
+                phone.Do("back", "tap Weeks 8-11", "type labResultsValue Normal", "back", "tap btnExport");
+                Assert.Contains("(Normal) Tj", PdfText(phone, "prenatal-visits.pdf"));
             }
         }
 

@@ -42,7 +42,7 @@ namespace CysarexPregnancy.Tests
                 phone.Do("tap layoutPhoto", "tap btnChooseExisting", "type txtTitle Hello");
 
                 Assert.Contains("ImageView #afterbabyphoto img=bitmap", phone.Do("tap btnSubmit"));
-                Assert.Contains("TextView #lblCaption \"Hello\"", phone.Do("tap layoutPhoto"));
+                Assert.Contains("TextView #lblCaption \"Hello\"", phone.Do("tap btnPreviousWeek", "tap btnNextWeek", "tap layoutPhoto"));
             }
         }
 

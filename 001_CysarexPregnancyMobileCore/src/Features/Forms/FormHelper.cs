@@ -27,7 +27,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Forms
         }
 
         /// <summary>
-        /// Dates are stored as the ticks of the local date and time that was picked
+        /// Dates are stored as the ticks of the date that was picked (with a time, of its UTC date and time)
         /// </summary>
         public static DateTime? ParseTicksToDate(string value)
         {
@@ -65,7 +65,13 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Forms
             if (inputProps is DateProperties dateProps)
             {
                 var date = ParseTicksToDate(value);
-                return date.HasValue ? date.Value.ToString(dateProps.IncludeTime ? "g" : "d") : value;
+                if (date.HasValue && dateProps.IncludeTime)
+                {
+                    // a picked time is stored as UTC, as the app's logs read it
+                    return DateTime.SpecifyKind(date.Value, DateTimeKind.Utc).ToLocalTime().ToString("g");
+                }
+
+                return date.HasValue ? date.Value.ToString("d") : value;
             }
 
             if (inputProps is RadioProperties radioProps && radioProps.Options != null && radioProps.OptionLabels != null)

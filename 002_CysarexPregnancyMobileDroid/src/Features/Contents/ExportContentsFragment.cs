@@ -79,7 +79,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
 
         void ShowReadonlyContents()
         {
-            contentsFragment = CreateContentsFragment(ContentHelper.ConvertToReadonlyContents(contents, GetFormattedResponse));
+            contentsFragment = CreateContentsFragment(ContentHelper.ConvertToReadonlyContents(Mediator.Execute(new DuplicateBabyFieldsCommand(contents)).Result, GetFormattedResponse));
             ChildFragmentManager
                 .BeginTransaction()
                 .Replace(Resource.Id.layoutContents, contentsFragment)
@@ -402,7 +402,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
             var trackerSection = new ExportSection();
             trackerSection.Title = GetNavigationTitle();
 
-            foreach (var c in contents)
+            foreach (var c in Mediator.Execute(new DuplicateBabyFieldsCommand(contents)).Result)
             {
                 var inputProp = c.Properties as InputProperties;
 

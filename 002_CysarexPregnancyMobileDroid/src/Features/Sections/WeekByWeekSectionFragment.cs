@@ -448,6 +448,12 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
             {
                 layoutButtonContainer.Visibility = ViewStates.Gone;
             }
+
+            if (babyIsBorn)
+            {
+                layoutPhoto.Click -= HandlePhotoClicked;
+                layoutPhoto.Click += HandlePhotoClicked;
+            }
         }
 
         private void DeconfigureDynamicButtons()

@@ -29,7 +29,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
                 this.editText.Hint = Properties.Placeholder;
             }
 
-            this.editText.InputType = Properties.IsNumeric ? InputTypes.ClassNumber : InputTypes.ClassText;
+            this.editText.InputType = Properties.IsNumeric ? InputTypes.ClassNumber | InputTypes.NumberFlagDecimal : InputTypes.ClassText;
 
             this.editText.Text = GetValue();
 
