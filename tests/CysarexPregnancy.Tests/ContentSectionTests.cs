@@ -121,8 +121,10 @@ namespace CysarexPregnancy.Tests
                 Assert.DoesNotContain("Is coffee ok?", phone.Do("tap My First Prenatal Visit"));
                 Assert.Empty(mediator.Request(new GetAllQuestionAnswerQuery()));
 
-                phone.Do("back", "tap Weeks 8-11", "type labResultsValue Normal", "back", "tap btnExport");
-                Assert.Contains("(Normal) Tj", PdfText(phone, "prenatal-visits.pdf"));
+                phone.Do("back", "tap Weeks 8-11", "type labResultsValue Normal", "back", "tap Weeks 12-15", "type testsValue NIPT", "back", "tap btnExport");
+                var pdf = PdfText(phone, "prenatal-visits.pdf");
+                foreach (var answer in new[] { $"({DateTime.Today.AddDays(-10):MM/dd/yyyy}) Tj", "(Normal) Tj", "(NIPT) Tj" })
+                    Assert.Contains(answer, pdf);
             }
         }
 

@@ -112,15 +112,21 @@ namespace CysarexPregnancy.Tests
             using (var phone = Phone.Onboarded(DueDate))
             {
                 Open(phone, "Exercise Log");
+                var day = DateTime.Today.AddDays(1);
                 phone.Do("tap askSiriButton", "type editText:2 Walking", "type editText:3 30", "tap Save",
-                    "tap Add Exercise Log", "type editText:2 Yoga", "type editText:3 45", "tap Save");
+                    "tap Add Exercise Log", "tap editText:1", $"date {day:yyyy-MM-dd}", "time 18:15", "type editText:2 Yoga", "type editText:3 45", "tap Save");
                 Assert.Contains("WebView \"Activity Walking\"", phone.Do("tap Walking"));
                 var screen = phone.Do("tap Edit", "type editText:2 Swimming", "tap details_save_btn", "back");
-                Assert.EndsWith("\"Swimming\" | \"30 mins\" | " + Cell(DateTime.Today) + " | \"Yoga\" | \"45 mins\"", Log(screen));
+                Assert.EndsWith("\"Swimming\" | \"30 mins\" | " + Cell(day) + " | \"Yoga\" | \"45 mins\"", Log(screen));
                 Assert.Single(Regex.Matches(screen, "#tableLayout"));
 
                 screen = phone.Do("tap Swimming", "tap Delete", "tap Yes");
-                Assert.Equal("\"Date\" | \"Activity\" | \"Duration\" | " + Cell(DateTime.Today) + " | \"Yoga\" | \"45 mins\"", Log(screen));
+                Assert.Equal("\"Date\" | \"Activity\" | \"Duration\" | " + Cell(day) + " | \"Yoga\" | \"45 mins\"", Log(screen));
+
+                // an evening time stays on its day, in the details and in the edit form
+                Assert.Contains($"WebView \"Date {day:MM/dd/yyyy} 18:15", phone.Do("tap Yoga"));
+                Assert.Contains($"#editText \"{day:d}, 6:15 PM\"", phone.Do("tap Edit"));
+                phone.Do("back");
 
                 phone.Do("tap Download PDF");
                 var pdf = Regex.Match(phone.Log, @"VIEW file://(\S+/cysarex_Exercise_Log\.pdf) type=application/pdf").Groups[1].Value;

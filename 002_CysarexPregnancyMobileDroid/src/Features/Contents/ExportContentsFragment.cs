@@ -370,6 +370,11 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
                                     textPropCopy.Placeholder = visit.Ultrasound;
                                     c.Properties = textPropCopy;
                                 }
+                                else if (textPropCopy.Label == "What tests will I have?")
+                                {
+                                    textPropCopy.Placeholder = visit.TestTypes;
+                                    c.Properties = textPropCopy;
+                                }
                             }
                         }
                     }

@@ -43,7 +43,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
             try
             {
                 var datevalue = new DateTime(Convert.ToInt64(GetValue()));
-                this.editText.Text = datevalue.ToShortDateString();
+                this.editText.Text = (Properties.IncludeTime ? datevalue.AddHours(-6) : datevalue).ToShortDateString();
 
                 if (Properties.IncludeTime)
                 {
@@ -164,6 +164,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
             else
             {
                 var hourVal = Convert.ToInt32(time.HourOfDay);
+                var dayVal = date;
 
                 if (hourVal < 18)
                 {
@@ -174,9 +175,10 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
                 else
                 {
                     hourVal -= 18;
+                    dayVal = date.AddDays(1);
                 }
 
-                dateTime = new DateTime(date.Year, date.Month, date.Day, hourVal, time.Minute, 0);
+                dateTime = new DateTime(dayVal.Year, dayVal.Month, dayVal.Day, hourVal, time.Minute, 0);
             }
 
             ValueChanged(dateTime.Ticks.ToString());

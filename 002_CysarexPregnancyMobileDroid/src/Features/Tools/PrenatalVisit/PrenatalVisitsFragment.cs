@@ -380,7 +380,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PrenatalVisit
 
         private void OnDateSet(object sender, DatePickerDialog.DateSetEventArgs e)
         {
-            this.date = new DateTime(e.Year, e.Month + 1, e.DayOfMonth);
+            this.date = new DateTime(e.Year, e.Month + 1, e.DayOfMonth).ToUniversalTime();
             this.txtDate.Text = this.date.Value.ToString("MM/dd/yyyy");
             CalculateWeeksPregnant();
         }
