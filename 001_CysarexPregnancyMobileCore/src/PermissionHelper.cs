@@ -11,11 +11,6 @@ namespace Cysarex.Pregnancy.Mobile.Core
             var status = await CrossPermissions.Current.CheckPermissionStatusAsync(permission);
             if (status != PermissionStatus.Granted)
             {
-                if (await CrossPermissions.Current.ShouldShowRequestPermissionRationaleAsync(permission))
-                {
-                    return false;
-                }
-
                 var results = await CrossPermissions.Current.RequestPermissionsAsync(permission);
                 status = results[permission];
             }

@@ -1,4 +1,5 @@
-// Stands in for the Android host: the support libraries (Android.Support.V4 fragments/ViewPager, V7 AppCompat, Design TabLayout).
+// Stands in for the Android host: the support libraries (Android.Support.V4 fragments/ViewPager/FileProvider, V7 AppCompat,
+// Design TabLayout).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -154,6 +155,38 @@ namespace Android.Support.V4.Content
 	public static class ContextCompat
 	{
 		public static int GetColor(Context context, int id) => context.Resources.GetColor(id);
+	}
+
+	/// <summary>Content URIs for the app's files: the manifest's provider with the authority names its paths resource, whose
+	/// roots are the files folder (files-path) and the app's files and cache folders on the shared storage
+	/// (external-files-path, external-cache-path).</summary>
+	public class FileProvider : Java.Lang.Object
+	{
+		const string Android = "{http://schemas.android.com/apk/res/android}";
+
+		public static global::Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file)
+		{
+			var manifest = new[] { "AndroidManifest.xml", "Properties/AndroidManifest.xml" }.Select(f => System.IO.Path.Combine(AndroidHost.AppDirectory, f)).First(System.IO.File.Exists);
+			var provider = System.Xml.Linq.XDocument.Load(manifest).Descendants("provider")
+				.FirstOrDefault(p => ((string)p.Attribute(Android + "authorities")).Replace("${applicationId}", context.PackageName) == authority)
+				?? throw new ArgumentException("Couldn't find meta-data for provider with authority " + authority);
+			var paths = ((string)provider.Element("meta-data").Attribute(Android + "resource")).Split('/')[1];
+			var path = file.AbsolutePath;
+			foreach (var root in System.Xml.Linq.XDocument.Load(AppResources.File("xml", paths)).Root.Elements())
+			{
+				var external = System.IO.Path.Combine(global::Android.OS.Environment.ExternalStorageDirectory.Path, "Android", "data", context.PackageName);
+				var folder = root.Name.LocalName == "files-path" ? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal)
+					: root.Name.LocalName == "external-files-path" ? System.IO.Path.Combine(external, "files")
+					: root.Name.LocalName == "external-cache-path" ? System.IO.Path.Combine(external, "cache")
+					: null;
+				if (folder == null) continue;
+				folder = System.IO.Path.GetFullPath(System.IO.Path.Combine(folder, (string)root.Attribute("path"))).TrimEnd('/') + "/";
+				if (path.StartsWith(folder, StringComparison.Ordinal))
+					return global::Android.Net.Uri.Parse($"content://{authority}/{Uri.EscapeDataString((string)root.Attribute("name"))}/"
+						+ string.Join("/", path.Substring(folder.Length).Split('/').Select(Uri.EscapeDataString)));
+			}
+			throw new ArgumentException("Failed to find configured root that contains " + path);
+		}
 	}
 }
 

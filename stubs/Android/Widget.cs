@@ -30,7 +30,7 @@ namespace Android.Widget
 			if (!(attrs is AttributeSet a)) return;
 			if (a["text"] is string t) text = t;
 			if (a["hint"] is string h) Hint = h;
-			if (a["inputType"] is string it) InputType = it.Contains("number") ? InputTypes.ClassNumber : it.Contains("date") ? InputTypes.ClassDatetime : InputTypes.ClassText;
+			if (a["inputType"] is string it) InputType = it.Contains("number") ? InputTypes.ClassNumber | (it.Contains("Decimal") ? InputTypes.NumberFlagDecimal : 0) : it.Contains("date") ? InputTypes.ClassDatetime : InputTypes.ClassText;
 		}
 
 		string text = "";

@@ -69,7 +69,7 @@ namespace CysarexPregnancy.Tests
                 phone.Do("tap educationResources", "tap Hospital Map", "js {\"action\":\"phone\",\"data\":\"555-0100\"}",
                     "js {\"action\":\"email\",\"data\":\"nurses@example.org\"}", "js {\"action\":\"save\",\"data\":\"note\"}");
                 Assert.Contains("[intent] android.intent.action.DIAL tel:555-0100", phone.Log);
-                Assert.Contains("android.intent.extra.EMAIL=nurses@example.org", phone.Log);
+                Assert.Contains("android.intent.extra.EMAIL=[nurses@example.org]", phone.Log);
                 Assert.Equal(new[] { "note" }, saved);
 
                 var section = phone.Do("js {\"action\":\"navigate\",\"data\":\"labor-preferences\"}");
@@ -107,15 +107,18 @@ namespace CysarexPregnancy.Tests
             using (var phone = Phone.Onboarded(due))
             {
                 phone.Do("tap tools", "tap Prenatal Visits", "tap My First Prenatal Visit", "tap dateValue", $"date {DateTime.Today.AddDays(-10):yyyy-MM-dd}",
-                    "type myWeightValue 150 lbs", "type bloodPressureValue 120/80", "type visitorsValue Sam",
-                    "tap addQuestionButton", "type editText Is coffee ok?", "tap Save", "type txtAnswer One cup a day", "back");
+                    "type myWeightValue 150.5 lbs", "type bloodPressureValue 120/80", "type visitorsValue Sam",
+                    "tap addQuestionButton", "type editText Is coffee ok?", "tap Save");
+                // back from the settings the question is listed once, and its answer is kept
+                Assert.Single(Regex.Matches(phone.Do("tap settingsImg", "back"), "#lblQuestion"));
+                phone.Do("type txtAnswer One cup a day", "back");
 
                 var visit = phone.Do("tap My First Prenatal Visit");
-                foreach (var line in new[] { $"#dateValue \"{DateTime.Today.AddDays(-10):MM/dd/yyyy}\"", "#weeksPregnantValue \"24\"", "#myWeightValue \"150\"",
+                foreach (var line in new[] { $"#dateValue \"{DateTime.Today.AddDays(-10):MM/dd/yyyy}\"", "#weeksPregnantValue \"24\"", "#myWeightValue \"150.5\"",
                     $"#dueDateValue \"{due:MM/dd/yyyy}\"", "#bloodPressureValue \"120/80\"", "#visitorsValue \"Sam\"", "#lblQuestion \"Is coffee ok?\"", "#txtAnswer \"One cup a day\"" })
                     Assert.Contains(line, visit);
                 var mediator = App.Resolve<IAsyncMediator>();
-                Assert.Equal(150m, Assert.Single(mediator.Request(new GetItemsQuery<WeightLog>())).Amount);
+                Assert.Equal(150.5m, Assert.Single(mediator.Request(new GetItemsQuery<WeightLog>())).Amount);
 
                 phone.Do("tap lblDeleteIcon", "tap Delete", "back");
                 Assert.DoesNotContain("Is coffee ok?", phone.Do("tap My First Prenatal Visit"));

@@ -11,6 +11,9 @@ using Cysarex.Pregnancy.Mobile.Core.Features.Tools.PhoneNumbers;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Vaccines;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.WeightTracker;
 using Envoc.Core.Common.Data;
+using Android.Runtime;
+using Android.Support.V4.App;
+using Cysarex.Pregnancy.Mobile.Droid.Features.Tools.Logs;
 
 namespace CysarexPregnancy.Tests
 {
@@ -59,6 +62,10 @@ namespace CysarexPregnancy.Tests
                 screen = phone.Do("tap 145 lbs", "tap Delete", "tap Yes");
                 Assert.Contains("#weight_tracker_prepregnancy_txt \"150 lbs\"", screen);
                 Assert.DoesNotContain("145 lbs", screen);
+
+                // the log leaves with the tracker
+                phone.Do("tap weekByWeek");
+                Assert.Empty(((FragmentActivity)AndroidHost.TopActivity).SupportFragmentManager.Fragments.OfType<LogFragment<WeightLog>>());
             }
         }
 
@@ -69,6 +76,8 @@ namespace CysarexPregnancy.Tests
             {
                 Open(phone, "Approved Medications");
                 Assert.Contains("#btn_upload \"Upload Photo\"", phone.Do("tap Go To Approved Medications"));
+                // the photo dialog closed with the back key stays closed
+                Assert.DoesNotContain("-- dialog", phone.Do("tap Upload Photo", "back", "tap settingsImg", "back"));
                 var screen = phone.Do("tap Upload Photo", "tap Take Photo");
                 Assert.Contains("#img_photo img=bitmap", screen);
                 Assert.Contains("ImageView #img_zoom img=bitmap", phone.Do("tap img_photo"));

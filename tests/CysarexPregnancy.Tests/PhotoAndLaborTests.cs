@@ -25,9 +25,20 @@ namespace CysarexPregnancy.Tests
                 Assert.Equal(("Bump Photos", "Week 26", new DateTime(2027, 1, 4)), (photo.AlbumName, photo.Description, photo.Date));
                 Assert.Equal("photo-album-Bump Photos", Path.GetFileName(Path.GetDirectoryName(photo.Path)));
                 Assert.True(File.Exists(Path.Combine(App.DocumentsDirectory, photo.Path)));
-                var details = phone.Do("item photos_grid 1");
+                var details = phone.Do("tap btn_share", "item photos_grid 1");
                 Assert.Contains("TextView #lblDate \"January 04, 2027\"", details);
                 Assert.Contains("TextView #lblCaption \"Week 26\"", details);
+
+                // shared as content URIs the receiving app may read, one photo or all
+                phone.Do("tap btn_share");
+                const string uri = "content://cysarex.pregnancy.mobile.droid.fileprovider/my_images/photo-album-Bump%20Photos/";
+                Assert.Contains("android.intent.action.SEND_MULTIPLE type=image/* android.intent.extra.STREAM=[" + uri, phone.Log);
+                Assert.Contains("android.intent.action.SEND type=image/* android.intent.extra.STREAM=" + uri, phone.Log);
+
+                // a photo whose file is gone opens and leaves its details and edit form
+                File.Delete(Path.Combine(App.DocumentsDirectory, photo.Path));
+                phone.Do("back", "item photos_grid 1", "tap btn_edit", "back", "back");
+                Assert.DoesNotContain("[error]", phone.Log);
 
                 Assert.Contains("\"Use this tool to easily view your ultrasound photos in one place.\"", phone.Do("tap tools", "tap Ultrasound Photos"));
             }

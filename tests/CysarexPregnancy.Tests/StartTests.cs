@@ -49,7 +49,8 @@ namespace CysarexPregnancy.Tests
                 Assert.Contains(Said(conception.AddDays(280)), phone.Do("tap calculate_date", $"date {conception:yyyy-MM-dd}"));
                 Assert.Contains(Said(conception.AddDays(266)), phone.Do("tap btn_conception"));
 
-                var screen = phone.Do("tap btn_next", "tap radio_btn_multiple_babies", "tap radio_btn_two", "tap btn_next");
+                // two chosen, then one baby, then multiple again: two still counts
+                var screen = phone.Do("tap btn_next", "tap radio_btn_multiple_babies", "tap radio_btn_two", "tap radio_btn_single_baby", "tap radio_btn_multiple_babies", "tap btn_next");
                 Assert.StartsWith("== MainActivity", screen);
                 var weeks = App.User.Weeks;
                 Assert.Equal(Enumerable.Range(weeks + 1, 41 - weeks), AndroidHost.Notifications.Keys);

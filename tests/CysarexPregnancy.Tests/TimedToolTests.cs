@@ -15,6 +15,8 @@ using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Feeding;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.KickCounter;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.PumpTracker;
 using Cysarex.Pregnancy.Mobile.Core.Mediator;
+using Cysarex.Pregnancy.Mobile.Droid.Features.Tools.Logs;
+using Android.Support.V4.App;
 using Cysarex.Pregnancy.Shared.Extensions;
 
 namespace CysarexPregnancy.Tests
@@ -53,6 +55,15 @@ namespace CysarexPregnancy.Tests
 
                 Assert.Contains("TextView #modal_text \"Tool Help\"", phone.Do("tap toolIcon"));
                 Assert.DoesNotContain("-- dialog", phone.Do("tap Done"));
+
+                // a contraction timed for over an hour while away from the timer keeps its hour, and the log leaves with the timer
+                phone.Do("tap startTimerBtn", "tap weekByWeek");
+                Assert.Empty(((FragmentActivity)AndroidHost.TopActivity).SupportFragmentManager.Fragments.OfType<LogFragment<ContractionSession>>());
+                App.ContractionSession.Start = DateTime.UtcNow.AddMinutes(-65);
+                Assert.Contains("#timerTxt \"65:0", phone.Do("tap tools", "tap Labor", "tap Contraction Timer"));
+                phone.Do("tap startTimerBtn");
+                var hour = App.Resolve<IAsyncMediator>().Request(new GetItemsQuery<ContractionSession>()).OrderBy(x => x.Id).Last();
+                Assert.Equal(65, (int)(hour.End.Value - hour.Start).TotalMinutes);
             }
         }
 
@@ -106,6 +117,13 @@ namespace CysarexPregnancy.Tests
                 Assert.Equal(new[] { "4 oz", "Bottle (Formula)", "Baby 2" }, Table(phone.Do("tap Baby 2")).Skip(7));
                 Assert.Contains("#lastFed_txt \"Last fed: Bottle (Formula)\"", phone.Do("tap Add Feeding Log"));
 
+                // the app paused during a feeding: the time before the pause counted once, the time after it counted too
+                screen = phone.Do("tap fragment_tool_feeding_left_button", "wait 17000", "tap settingsImg", "back");
+                Assert.Contains("#lastFed_txt \"Last fed: Left Breast\"", screen);
+                Assert.DoesNotContain("Left: 1m", phone.Do("tap fragment_tool_feeding_end_button", "tap Save"));
+                phone.Do("tap Add Feeding Log", "tap fragment_tool_feeding_left_button", "tap settingsImg", "back", "wait 31000");
+                Assert.Contains("Left: 1m", phone.Do("tap fragment_tool_feeding_end_button", "tap Save"));
+
                 Assert.Contains("(4 oz) Tj", Pdf(phone, "tap View History", "tap btnDownloadPdf"));
             }
         }
@@ -133,6 +151,12 @@ namespace CysarexPregnancy.Tests
                 Assert.Contains("(1.5) Tj", pdf);
                 Assert.Equal(5, Table(phone.Do("tap btnDeleteAll", "tap Yes")).Count);
                 Assert.Contains("#pump_last_trackered \"N/A\"", phone.Do("tap Add Pumping Session"));
+
+                // stopped while paused, the next session runs on when the screen comes back
+                phone.Do("tap timer_btn", "tap timer_pause_btn", "tap timer_btn", "tap Save", "tap timer_btn", "tap weekByWeek");
+                screen = phone.Do("tap tools", "tap Baby", "tap Breast Pumping Log", "wait 1100");
+                Assert.Contains("#timer_pause_btn \"Pause\"", screen);
+                Assert.DoesNotContain("#timer_txt \"00:00\"", screen);
             }
         }
 

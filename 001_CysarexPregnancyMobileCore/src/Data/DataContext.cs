@@ -38,7 +38,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Data
             lock (DatabaseLocker.SyncRoot)
             {
                 connection.CreateTable<T>();
-                return connection.Table<T>().AsQueryable();
+                return connection.Table<T>().ToList().AsQueryable();
             }
         }
 

@@ -36,7 +36,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Extensions
         public static CommandResultBase HasError<T, TResult>(this T command, Expression<Func<T, TResult>> propertyExpression,
             string errorMessage, object customState = null) where T : ICommandInstance
         {
-            var propertyName = propertyExpression.Name;
+            var propertyName = ((MemberExpression)propertyExpression.Body).Member.Name;
             var propertyValue = propertyExpression.Compile().Invoke(command);
 
             return new CommandResultBase

@@ -15,7 +15,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Helpers
         public static int PixelsFromDisplayPoints(Context context, float displayPoints)
         {
             var metrics = context.Resources.DisplayMetrics;
-            var result = Math.Round((double)(displayPoints * (((float)metrics.Xdpi)/160f)));
+            var result = Math.Round((double)(displayPoints * metrics.Density));
             return (int)result;
         }
         /// <summary>
@@ -27,7 +27,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Helpers
         public static int DisplayPointsFromPixels(Context context, float pixels)
         {
             var metrics = context.Resources.DisplayMetrics;
-            var result = Math.Round((double)(pixels / (((float)metrics.Xdpi) / 160f)));
+            var result = Math.Round((double)(pixels / metrics.Density));
             return (int)result;
 
         }

@@ -6,7 +6,7 @@ namespace Cysarex.Pregnancy.Shared.Common
     {
         public static void FormatKey<T>(this T item) where T : IKey
         {
-            var key = Regex.Replace(item.Key, @"[^a-z0-9\s-]", "");
+            var key = Regex.Replace(item.Key.ToLowerInvariant(), @"[^a-z0-9\s-]", "");
             key = Regex.Replace(key, @"\s+", " ").Trim();
             key = Regex.Replace(key, @"\s", "-");
 

@@ -27,7 +27,7 @@ namespace Cysarex.Pregnancy.Shared.Layouts
         public static RGBColor BlackTwo = new RGBColor(51, 51, 51);
         public static RGBColor GreyishBrown = new RGBColor(76, 76, 76);
         public static RGBColor GreyishBrownTwo = new RGBColor(77, 77, 77);
-        public static RGBColor WarmGrey = new RGBColor(115, 115, 155);
+        public static RGBColor WarmGrey = new RGBColor(115, 115, 115);
         public static RGBColor WarmGreyTwo = new RGBColor(153, 153, 153);
         public static RGBColor White = new RGBColor(255, 255, 255);
         public static RGBColor WhiteOne = new RGBColor(216, 216, 216);

@@ -2,8 +2,8 @@
  * Keeps the local sections, contents, layouts and default form values in step with the server's
  * app configuration. Execute reads the last applied version from a file, requests the
  * configuration with that version, and seeds default phone entries. The callback compares versions
- * through the shared currentVersion field. On a change it saves the new version, clears the stored
- * configuration, and rebuilds layouts, default responses, and sections with their contents;
+ * through the shared currentVersion field. On a change it clears the stored configuration, rebuilds
+ * layouts, default responses, and sections with their contents, and then saves the new version;
  * otherwise it reloads the stored sections. Both paths publish a SectionsUpdatedMessage.
  */
 using System;
@@ -73,7 +73,6 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Configuration
             if (currentVersion != config.Version)
             {
                 currentVersion = config.Version;
-                fileService.SaveToFile(CurrentVersionFileName, config.Version);
 
                 // Only default responses are removed, so answers the user entered survive the
                 // update.
@@ -85,6 +84,9 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Configuration
                 UpdateLayouts(config.Layouts);
                 UpdateForms(config.Forms);
                 sections = UpdateSections(config.Sections);
+
+                // Saved last, so a failed update is tried again by the next sync.
+                fileService.SaveToFile(CurrentVersionFileName, config.Version);
             }
             else
             {

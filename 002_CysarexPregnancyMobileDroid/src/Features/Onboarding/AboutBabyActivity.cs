@@ -62,7 +62,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Onboarding
             radioBtnTwo = FindViewById<RadioButton>(Resource.Id.radio_btn_two);
             radioBtnThree = FindViewById<RadioButton>(Resource.Id.radio_btn_three);
 
-            userSettings = JsonConvert.DeserializeObject<UserSettings>(Intent.GetStringExtra("UserSettings"));
+            userSettings = userSettings ?? new UserSettings();
 
             backImg.Visibility = ViewStates.Visible;
             ChangeButton(0);
@@ -139,7 +139,10 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Onboarding
             numberBabiesText.Visibility = ViewStates.Visible;
             radioBabyAmount.Visibility = ViewStates.Visible;
             if (radioBabyAmount.CheckedRadioButtonId == Resource.Id.radio_btn_two || radioBabyAmount.CheckedRadioButtonId == Resource.Id.radio_btn_three)
+            {
+                userSettings.BabyAmount = radioBtnThree.Checked ? 3 : 2;
                 ChangeButton(1);
+            }
             else
                 ChangeButton(0);
         }

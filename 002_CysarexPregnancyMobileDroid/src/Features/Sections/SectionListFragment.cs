@@ -1,7 +1,8 @@
   /*
    * Base class for fragments that show the sections of one type. A caller first passes the type to
-   * Initialize. OnCreate then asks the Mediator for the matching sections, and the list comes back
-   * through the abstract SectionsLoaded, which each subclass implements to display it.
+   * Initialize, which keeps it in the fragment's arguments. OnCreate then asks the Mediator for the
+   * matching sections, and the list comes back through the abstract SectionsLoaded, which each
+   * subclass implements to display it.
    */
   namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
   {
@@ -27,14 +28,15 @@
       public abstract class SectionListFragment : BaseFragment
   {
         /// <summary>
-        /// This field is set only by Initialize and is read once, in OnCreate. Initialize must
-        /// therefore be called before the fragment is created, or the query is built with null.
+        /// Read in OnCreate from the arguments Initialize sets, which the system keeps when it
+        /// creates the fragment again.
         /// </summary>
         string sectionType;
 
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            sectionType = Arguments?.GetString(nameof(sectionType));
             // The query is sent once for each OnCreate, and its result is delivered later through
             // the SectionsLoaded callback. Subclasses must be ready to receive the list whether or
             // not their views exist yet.
@@ -44,6 +46,8 @@
         public virtual void Initialize(string sectionType)
         {
             this.sectionType = sectionType;
+            Arguments = new Bundle();
+            Arguments.PutString(nameof(sectionType), sectionType);
         }
 
         public abstract void SectionsLoaded(List<Section> sections);

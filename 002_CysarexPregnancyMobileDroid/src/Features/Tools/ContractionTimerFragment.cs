@@ -49,8 +49,6 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            logFragment = App.Resolve<LogFragment<ContractionSession>>();
-
             view = inflater.Inflate(Resource.Layout.fragment_contraction_timer, container, false);
             startTimerBtn = view.FindViewById<Button>(Resource.Id.startTimerBtn);
             timerTxt = view.FindViewById<TextView>(Resource.Id.timerTxt);
@@ -60,9 +58,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             toolHelp.Text = "\ue05d";
 
             logFrameLayout = view.FindViewById<FrameLayout>(Resource.Id.logFrameLayout);
-            var fragmentTransaction = FragmentManager.BeginTransaction();
-            fragmentTransaction.Add(Resource.Id.logFrameLayout, logFragment);
-            fragmentTransaction.Commit();
+            // the log is this fragment's child: back from its details, the child manager still holds it
+            logFragment = ChildFragmentManager.FindFragmentById(Resource.Id.logFrameLayout) as LogFragment<ContractionSession>;
+            if (logFragment == null)
+            {
+                logFragment = App.Resolve<LogFragment<ContractionSession>>();
+                var fragmentTransaction = ChildFragmentManager.BeginTransaction();
+                fragmentTransaction.Add(Resource.Id.logFrameLayout, logFragment);
+                fragmentTransaction.Commit();
+            }
             startTimerBtn.Text = "Start Timer";
             Service.GetCurrentSession();
             

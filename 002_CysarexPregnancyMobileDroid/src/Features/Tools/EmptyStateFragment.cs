@@ -27,6 +27,12 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
         {
             this.emptyState = emptyState;
             this.redirectFragment = redirectFragment;
+
+            // kept in the arguments, which the system keeps when it creates the fragment again
+            Arguments = new Bundle();
+            Arguments.PutString(nameof(emptyState.ImageName), emptyState.ImageName);
+            Arguments.PutString(nameof(emptyState.ButtonText), emptyState.ButtonText);
+            Arguments.PutString(nameof(emptyState.Message), emptyState.Message);
         }
 
         private ImageView imgView;
@@ -42,9 +48,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             this.txtMessage = this.view.FindViewById<TextView>(Resource.Id.emptyState_txt);
             this.toolButton = this.view.FindViewById<Button>(Resource.Id.askSiriButton);
 
-            this.imgView.SetFromDrawable(this.Context, "emptyState_" + emptyState.ImageName);
-            this.toolButton.Text = this.emptyState.ButtonText;
-            this.txtMessage.Text = this.emptyState.Message;
+            this.imgView.SetFromDrawable(this.Context, "emptyState_" + Arguments.GetString(nameof(emptyState.ImageName)));
+            this.toolButton.Text = Arguments.GetString(nameof(emptyState.ButtonText));
+            this.txtMessage.Text = Arguments.GetString(nameof(emptyState.Message));
             MainActivity home = ((MainActivity)this.Activity);
             if (home.CurrentFragmentType().Contains("EmptyState"))
             {

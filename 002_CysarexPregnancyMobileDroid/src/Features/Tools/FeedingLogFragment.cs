@@ -105,6 +105,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 
             timeSpan = new TimeSpan(0, 0, 0);
 
+            timer?.Dispose();
             timer = new System.Timers.Timer(1000);
             this.UpdateView();
             ((MainActivity)Activity).ChangeTitle("Feeding Log");
@@ -147,10 +148,12 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
                 else if (source == "Left Breast")
                 {
                     App.FeedingLogLeftTime += timePassedInFeedingLog;
+                    leftBreastTimer.Start();
                 }
                 else if (source == "Right Breast")
                 {
                     App.FeedingLogRightTime += timePassedInFeedingLog;
+                    rightBreastTimer.Start();
                 }
 
                 UpdateStatusLabels();
@@ -170,8 +173,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             ProgressDialog progress = ProgressView.ShowLoading(Activity);
             progress.Show();
 
-            int timerTxtMinutes = Convert.ToInt32(App.FeedingLogTime.Substring(0, timerTxt.Text.Length - 3));
-            int timerTxtSeconds = Convert.ToInt32(App.FeedingLogTime.Substring(timerTxt.Text.Length - 2, 2));
+            int timerTxtMinutes = Convert.ToInt32(App.FeedingLogTime.Substring(0, App.FeedingLogTime.Length - 3));
+            int timerTxtSeconds = Convert.ToInt32(App.FeedingLogTime.Substring(App.FeedingLogTime.Length - 2, 2));
             timeSpan = new TimeSpan(0, timerTxtMinutes, timerTxtSeconds);
 
             if (!App.FeedingLogPaused)
@@ -182,7 +185,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
                 timer.Start();
             }
 
-            timerTxt.Text = string.Format("{0:mm\\:ss}", timeSpan);
+            timerTxt.Text = string.Format("{0:00}:{1:ss}", (int)timeSpan.TotalMinutes, timeSpan);
 
             await Task.Run(() =>
             {
@@ -321,6 +324,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 
                 App.FeedingLogLeftTime += leftBreastTimer.Elapsed;
                 App.FeedingLogRightTime += rightBreastTimer.Elapsed;
+                // counted in the totals now, so the end of the session adds only what the timers measure after this
+                leftBreastTimer.Reset();
+                rightBreastTimer.Reset();
             }
 
             UpdateStatusLabels();
@@ -547,7 +553,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             // Request for the latest log and push the result onto the main ui thread.
             Mediator.RequestAsync(new GetLatestFeedingSessionQuery(), session =>
             {
-                var ts = TimeSpan.Parse(session == null ? "N/A" : (DateTime.UtcNow - session.End).Value.ToString());
+                // a session not ended yet gives a negative span, shown as N/A below
+                var ts = session?.End == null ? TimeSpan.MinValue : DateTime.UtcNow - session.End.Value;
                 var timeSince = "";
 
                 if (ts.Days > 0) 
@@ -668,7 +675,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
                 timeSpan = timeSpan.Add(TimeSpan.FromSeconds(1));
                 if (timer.Enabled == true)
                 {
-                    timerTxt.Text = string.Format("{0:mm\\:ss}", timeSpan);
+                    timerTxt.Text = string.Format("{0:00}:{1:ss}", (int)timeSpan.TotalMinutes, timeSpan);
                 }
             });
         }

@@ -75,8 +75,6 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 
             modal_footer.AddView(doneBtn);
 
-            doneBtn.Click += DoneBtnClicked;
-
             return modal_footer;
 
         }

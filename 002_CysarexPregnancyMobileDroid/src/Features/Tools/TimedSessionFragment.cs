@@ -52,6 +52,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             base.Deconfigure();
 
             timer.Elapsed -= Timer_Elapsed;
+            timer.Dispose();
             timerBtn.Click -= TimerClicked;
         }
 
@@ -85,15 +86,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             timer.Enabled = true;
             timer.Start();
 
-            timerTxt.Text = String.Format("{0:mm\\:ss}", timeSpan);
+            timerTxt.Text = String.Format("{0:00}:{1:ss}", (int)timeSpan.TotalMinutes, timeSpan);
         }
 
         public async void ResumePumpTrackerSession()
         {
             var progress = ProgressView.ShowLoading(Activity);
             progress.Show();
-            var minutes = Convert.ToInt32(App.PumpTrackerTime.Substring(0, timerTxt.Text.Length - 3));
-            var seconds = Convert.ToInt32(App.PumpTrackerTime.Substring(timerTxt.Text.Length - 2, 2));
+            var minutes = Convert.ToInt32(App.PumpTrackerTime.Substring(0, App.PumpTrackerTime.Length - 3));
+            var seconds = Convert.ToInt32(App.PumpTrackerTime.Substring(App.PumpTrackerTime.Length - 2, 2));
             this.timerBtn.Text = "Stop Timer";
             this.timeSpan = new TimeSpan(0, minutes, seconds);
             if (!App.PumpTrackerPaused)
@@ -103,7 +104,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
                 timer.Enabled = true;
                 timer.Start();
             }
-            timerTxt.Text = String.Format("{0:mm\\:ss}", timeSpan);
+            timerTxt.Text = String.Format("{0:00}:{1:ss}", (int)timeSpan.TotalMinutes, timeSpan);
             await Task.Run(() => {
                 System.Threading.Thread.Sleep(1000);
                 return true; });
@@ -158,7 +159,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             this.Activity.RunOnUiThread(() =>
             {
                 timeSpan = timeSpan.Add(TimeSpan.FromSeconds(1));
-                timerTxt.Text = String.Format("{0:mm\\:ss}", timeSpan);
+                timerTxt.Text = String.Format("{0:00}:{1:ss}", (int)timeSpan.TotalMinutes, timeSpan);
             });
         }
     }

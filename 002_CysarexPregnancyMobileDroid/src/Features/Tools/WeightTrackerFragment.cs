@@ -31,7 +31,6 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            logFragment = App.Resolve<LogFragment<WeightLog>>();
             view = inflater.Inflate(Resource.Layout.weight_tracker, container, false);
             addLogBtn = view.FindViewById<Button>(Resource.Id.weight_tracker_add_log_btn);
             weightTxt = view.FindViewById<TextView>(Resource.Id.weight_tracker_currentweight_txt);
@@ -39,9 +38,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             prePregnancyTxt = view.FindViewById<TextView>(Resource.Id.weight_tracker_prepregnancy_txt);
             logFrameLayout = view.FindViewById<FrameLayout>(Resource.Id.log_framelayout);
 
-            var transaction = FragmentManager.BeginTransaction();
-            transaction.Add(Resource.Id.log_framelayout, logFragment);
-            transaction.Commit();
+            // the log is this fragment's child: back from its details, the child manager still holds it
+            logFragment = ChildFragmentManager.FindFragmentById(Resource.Id.log_framelayout) as LogFragment<WeightLog>;
+            if (logFragment == null)
+            {
+                logFragment = App.Resolve<LogFragment<WeightLog>>();
+                var transaction = ChildFragmentManager.BeginTransaction();
+                transaction.Add(Resource.Id.log_framelayout, logFragment);
+                transaction.Commit();
+            }
 
             addLogBtn.Text = "Add Weight Log";
 

@@ -22,8 +22,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.PrenatalVisits
 
 		public override void Save()
 		{
-			var qestionAndAnswer = new QuestionAndAnswer();
-			Mediator.Execute(new SaveQuestionAndAnswerCommand(qestionAndAnswer));
+			Mediator.Execute(new SavePrenatalVisitCommand(ModalItem));
 		}
 	}
 }

@@ -159,7 +159,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
             if (time == null)
             {
 
-                dateTime = new DateTime(date.Year, date.Month, date.Day, 12, 0, 0);
+                // noon, stored six hours later like a picked time when the input has one
+                dateTime = new DateTime(date.Year, date.Month, date.Day, Properties.IncludeTime ? 18 : 12, 0, 0);
             }
             else
             {

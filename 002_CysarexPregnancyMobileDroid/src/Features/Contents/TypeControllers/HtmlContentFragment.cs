@@ -58,7 +58,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
             
             this.parentView.SetBackgroundResource(Resource.Layout.TintedShadow);
 
+#if DEBUG
             WebView.SetWebContentsDebuggingEnabled(true);
+#endif
             
             this.webView = new WebView(AppState.CurrentActivity);
             this.webView.SetWebViewClient(new LocalContentWebViewClient(this));
@@ -158,7 +160,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
 
                 case "email":
                     var email = new Intent(Intent.ActionSend);
-                    email.PutExtra(Intent.ExtraEmail, message.Data);
+                    email.PutExtra(Intent.ExtraEmail, new[] { message.Data });
                     email.SetType("message/rfc822");
                     StartActivity(email);
                     break;

@@ -196,6 +196,10 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.ApprovedMedication
 
         public event EventHandler<DoctorDialogEventArgs> DialogClosed;
 
+        public NotePhotoDialogFragment()
+        {
+        }
+
         public NotePhotoDialogFragment(ContextThemeWrapper contextThemeWrapper, string imagePath)
         {
             this.imagePath = imagePath;
@@ -209,6 +213,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.ApprovedMedication
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             Dialog.Window.RequestFeature(WindowFeatures.NoTitle);
+            // created again by the system without its path: the callers show it tagged with the path
+            imagePath = imagePath ?? Tag;
 
             var view = inflater.Inflate(Resource.Layout.take_photo_dialog, container, false);
             view.Animation = AnimationUtils.LoadAnimation(Context, 2131034129);
@@ -243,6 +249,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.ApprovedMedication
 
         public override void OnDismiss(IDialogInterface dialog)
         {
+            base.OnDismiss(dialog);
             DialogClosed?.Invoke(this, new DoctorDialogEventArgs() { ImagePath = imagePath });
         }
 
@@ -344,6 +351,10 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.ApprovedMedication
         View view;
         ImageView imageView;
 
+        public ZoomPhotoDialogFragment()
+        {
+        }
+
         public ZoomPhotoDialogFragment(string albumName)
         {
             this.albumName = albumName;
@@ -353,6 +364,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.ApprovedMedication
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            // created again by the system without its path: the caller shows it tagged with the path
+            albumName = albumName ?? Tag;
             view = inflater.Inflate(Resource.Layout.zoom_image_dialog, container, false);
 
             imageView = view.FindViewById<ImageView>(Resource.Id.img_zoom);

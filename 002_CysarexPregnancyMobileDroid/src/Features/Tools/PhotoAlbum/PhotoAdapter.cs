@@ -75,6 +75,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PhotoAlbum
             }
             else
             {
+                // a reused cell may still show the add button or another photo
+                imageView.Background = null;
+                imageView.SetImageBitmap(null);
                 var path = System.IO.Path.Combine(App.DocumentsDirectory, photos[position].Path);
 
                 if (File.Exists(path))

@@ -93,7 +93,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PhotoAlbum
             foreach (var photo in photos)
             {
                 string documentsDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-                var file = Android.Net.Uri.Parse("file://" + Path.Combine(documentsDirectory, photo.Path));
+                var file = Android.Support.V4.Content.FileProvider.GetUriForFile(Context, Context.PackageName + ".fileprovider", new Java.IO.File(Path.Combine(documentsDirectory, photo.Path)));
                 files.Add(file);
             }
 

@@ -80,8 +80,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PhotoAlbum
 
 		private void HandleShare(object sender, EventArgs e)
 		{
-			// Creating the Uri.
-			var path = Android.Net.Uri.Parse("file://" + System.IO.Path.Combine(App.DocumentsDirectory, photo.Path));
+			// Creating the Uri: a content URI from the app's file provider, which the receiving app may read.
+			var path = Android.Support.V4.Content.FileProvider.GetUriForFile(Context, Context.PackageName + ".fileprovider", new Java.IO.File(System.IO.Path.Combine(App.DocumentsDirectory, photo.Path)));
 
             // Creating the intent.
             Intent sharingIntent = new Intent(Intent.ActionSend);
@@ -102,7 +102,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PhotoAlbum
 		{
 			base.OnDestroy();
 
-			if (imgPhoto != null)
+			if ((imgPhoto?.Drawable as BitmapDrawable)?.Bitmap != null)
 			{
 				((BitmapDrawable)imgPhoto.Drawable).Bitmap.Recycle();
 			}

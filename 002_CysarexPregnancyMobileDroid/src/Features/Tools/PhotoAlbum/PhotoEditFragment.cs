@@ -42,13 +42,13 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PhotoAlbum
             this.btnSave = view.FindViewById<Button> (Resource.Id.btnSubmit);
             this.btnDelete = view.FindViewById<Button> (Resource.Id.btnReset);
 
+            btnSave.Text = "Save to Gallery";
             if (photo.Id > 0) {
                 this.btnDelete.Visibility = ViewStates.Invisible;
                 this.btnSave.Text = "Save";
             }
             this.txtDate.Text = photo.Date.ToString ("MM/dd/yyyy");
             this.txtCaption.Text = photo.Description;
-            btnSave.Text = "Save to Gallery";
 
             SetImage ();
 
@@ -77,7 +77,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PhotoAlbum
         public override void OnDestroy()
         {
             base.OnDestroy ();
-            if(imgPhoto != null)
+            if((imgPhoto?.Drawable as BitmapDrawable)?.Bitmap != null)
                 ((BitmapDrawable)this.imgPhoto.Drawable).Bitmap.Recycle ();
         }
 
@@ -127,7 +127,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PhotoAlbum
         }
 
         public void HandleDate(object sender, EventArgs e){
-            var datePickerDialog = new DatePickerDialogFragment (new ContextThemeWrapper (this.Context, Resource.Style.ThemeDatePicker), DateTime.Now , this);
+            var datePickerDialog = new DatePickerDialogFragment (new ContextThemeWrapper (this.Context, Resource.Style.ThemeDatePicker), photo.Date , this);
             datePickerDialog.Show (Activity.SupportFragmentManager, "datePickerDialog");
         }
 

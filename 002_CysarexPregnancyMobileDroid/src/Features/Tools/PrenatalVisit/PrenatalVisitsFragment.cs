@@ -112,6 +112,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PrenatalVisit
             btnAddQuestion.Click += HandleAddQuestion;
             this.questionsAndAnswersList = new List<QuestionAndAnswer>();
             this.questionsAndAnswersViewList = new List<QuestionAndAnswerView>();
+            // a view kept while paused still holds the rows laid out before
+            containQuestionsAnswer.RemoveAllViews();
             GetQuestionsAndAnswers();
 
             if (App.User.DueDate.HasValue)
@@ -334,7 +336,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PrenatalVisit
             this.visit.StartWeek = this.startWeek;
             this.visit.BloodPressure = txtBloodPressure != null ? this.txtBloodPressure.Text : "";
             this.visit.Date = this.date;
-            this.visit.DueDate = App.User.DueDate.Value.ToLocalDateString() != null ? App.User.DueDate.Value.ToLocalDateString() : DateTime.Now.ToString("yy-MM-dd");
+            this.visit.DueDate = App.User.DueDate?.ToLocalDateString() ?? DateTime.Now.ToString("yy-MM-dd");
             this.visit.LabResults = txtLabResults != null ? this.txtLabResults.Text : "";
             this.visit.PrenatalVisitors = txtVisitors != null ? this.txtVisitors.Text : "";
             this.visit.TestTypes = txtTests != null ? this.txtTests.Text : "";
@@ -363,7 +365,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PrenatalVisit
                 this.weightLog = new WeightLog();
             }
 
-            this.weightLog.Amount = (decimal)Convert.ToInt32(this.txtMyWeight.Text);
+            this.weightLog.Amount = Convert.ToDecimal(this.txtMyWeight.Text);
             this.weightLog.DateRecorded = DateTime.UtcNow;
             Mediator.Execute(new SaveWeightLogCommand(this.weightLog));
 

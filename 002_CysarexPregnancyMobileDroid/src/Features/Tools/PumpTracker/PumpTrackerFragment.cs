@@ -230,6 +230,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PumpTracker
                 pauseTimerBtn.Visibility = ViewStates.Invisible;
                 startTimerBtn.Text = "Start Pumping";
                 pauseTimerBtn.Text = "Pause";
+                isPaused = false;
             }
             else
             {
