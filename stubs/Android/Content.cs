@@ -130,13 +130,15 @@ namespace Android.Content.Res
 	{
 		internal static readonly Resources App = new Resources();
 		internal static string package;
+		/// <summary>The app's AndroidManifest.xml beside its Resources (or in Properties/), null if there is none.</summary>
+		internal static string Manifest => new[] { "AndroidManifest.xml", "Properties/AndroidManifest.xml" }
+			.Select(f => global::System.IO.Path.Combine(AndroidHost.AppDirectory, f)).FirstOrDefault(File.Exists);
 		internal static string Package
 		{
 			get
 			{
 				if (package != null) return package;
-				foreach (var p in new[] { "AndroidManifest.xml", "Properties/AndroidManifest.xml" }.Select(f => global::System.IO.Path.Combine(AndroidHost.AppDirectory, f)))
-					if (File.Exists(p) && (string)XDocument.Load(p).Root.Attribute("package") is string name) return package = name;
+				if (Manifest is string p && (string)XDocument.Load(p).Root.Attribute("package") is string name) return package = name;
 				return package = (AndroidHost.AppAssembly?.GetTypes().FirstOrDefault(t => t.Name == "Resource")?.Namespace ?? "app").ToLowerInvariant();
 			}
 		}

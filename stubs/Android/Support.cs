@@ -166,15 +166,14 @@ namespace Android.Support.V4.Content
 
 		public static global::Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file)
 		{
-			var manifest = new[] { "AndroidManifest.xml", "Properties/AndroidManifest.xml" }.Select(f => System.IO.Path.Combine(AndroidHost.AppDirectory, f)).First(System.IO.File.Exists);
-			var provider = System.Xml.Linq.XDocument.Load(manifest).Descendants("provider")
+			var provider = System.Xml.Linq.XDocument.Load(global::Android.Content.Res.Resources.Manifest).Descendants("provider")
 				.FirstOrDefault(p => ((string)p.Attribute(Android + "authorities")).Replace("${applicationId}", context.PackageName) == authority)
 				?? throw new ArgumentException("Couldn't find meta-data for provider with authority " + authority);
 			var paths = ((string)provider.Element("meta-data").Attribute(Android + "resource")).Split('/')[1];
 			var path = file.AbsolutePath;
+			var external = System.IO.Path.Combine(global::Android.OS.Environment.ExternalStorageDirectory.Path, "Android", "data", context.PackageName);
 			foreach (var root in System.Xml.Linq.XDocument.Load(AppResources.File("xml", paths)).Root.Elements())
 			{
-				var external = System.IO.Path.Combine(global::Android.OS.Environment.ExternalStorageDirectory.Path, "Android", "data", context.PackageName);
 				var folder = root.Name.LocalName == "files-path" ? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal)
 					: root.Name.LocalName == "external-files-path" ? System.IO.Path.Combine(external, "files")
 					: root.Name.LocalName == "external-cache-path" ? System.IO.Path.Combine(external, "cache")

@@ -58,15 +58,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             toolHelp.Text = "\ue05d";
 
             logFrameLayout = view.FindViewById<FrameLayout>(Resource.Id.logFrameLayout);
-            // the log is this fragment's child: back from its details, the child manager still holds it
-            logFragment = ChildFragmentManager.FindFragmentById(Resource.Id.logFrameLayout) as LogFragment<ContractionSession>;
-            if (logFragment == null)
-            {
-                logFragment = App.Resolve<LogFragment<ContractionSession>>();
-                var fragmentTransaction = ChildFragmentManager.BeginTransaction();
-                fragmentTransaction.Add(Resource.Id.logFrameLayout, logFragment);
-                fragmentTransaction.Commit();
-            }
+            logFragment = AddChildLogFragment<ContractionSession>(Resource.Id.logFrameLayout);
             startTimerBtn.Text = "Start Timer";
             Service.GetCurrentSession();
             

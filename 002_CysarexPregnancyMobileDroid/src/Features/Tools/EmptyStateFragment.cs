@@ -15,7 +15,6 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 
     public class EmptyStateFragment : BaseFragment
     {
-        private IEmptyState emptyState;
         private Android.Support.V4.App.Fragment redirectFragment;
 
         public override void OnCreate(Bundle savedInstanceState)
@@ -25,14 +24,13 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 
         public void Initialize(IEmptyState emptyState, Fragment redirectFragment)
         {
-            this.emptyState = emptyState;
             this.redirectFragment = redirectFragment;
 
             // kept in the arguments, which the system keeps when it creates the fragment again
             Arguments = new Bundle();
-            Arguments.PutString(nameof(emptyState.ImageName), emptyState.ImageName);
-            Arguments.PutString(nameof(emptyState.ButtonText), emptyState.ButtonText);
-            Arguments.PutString(nameof(emptyState.Message), emptyState.Message);
+            Arguments.PutString(nameof(IEmptyState.ImageName), emptyState.ImageName);
+            Arguments.PutString(nameof(IEmptyState.ButtonText), emptyState.ButtonText);
+            Arguments.PutString(nameof(IEmptyState.Message), emptyState.Message);
         }
 
         private ImageView imgView;
@@ -48,9 +46,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             this.txtMessage = this.view.FindViewById<TextView>(Resource.Id.emptyState_txt);
             this.toolButton = this.view.FindViewById<Button>(Resource.Id.askSiriButton);
 
-            this.imgView.SetFromDrawable(this.Context, "emptyState_" + Arguments.GetString(nameof(emptyState.ImageName)));
-            this.toolButton.Text = Arguments.GetString(nameof(emptyState.ButtonText));
-            this.txtMessage.Text = Arguments.GetString(nameof(emptyState.Message));
+            this.imgView.SetFromDrawable(this.Context, "emptyState_" + Arguments.GetString(nameof(IEmptyState.ImageName)));
+            this.toolButton.Text = Arguments.GetString(nameof(IEmptyState.ButtonText));
+            this.txtMessage.Text = Arguments.GetString(nameof(IEmptyState.Message));
             MainActivity home = ((MainActivity)this.Activity);
             if (home.CurrentFragmentType().Contains("EmptyState"))
             {

@@ -54,14 +54,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 
         private void AddLogFragment()
         {
-            // back from the details, the child manager still holds the log and re-creates its view here
-            LogFragment = ChildFragmentManager.FindFragmentById(Resource.Id.logCrud_logsFragment) as Logs.LogFragment<T>;
-            if (LogFragment != null)
-                return;
-
-            LogFragment = App.Resolve<Logs.LogFragment<T>>();
-            ChildFragmentManager.BeginTransaction()
-                .Add(Resource.Id.logCrud_logsFragment, LogFragment).Commit();
+            LogFragment = AddChildLogFragment<T>(Resource.Id.logCrud_logsFragment);
         }
 
         void HandleAddButtonClick(object sender, EventArgs e)

@@ -55,5 +55,21 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 
             frag.Show(ft, "dialog");
         }
+
+        /// <summary>
+        /// The tool's log, this fragment's child in the container. Back from the log's details the
+        /// child manager still holds it and creates its view again, so it is added only once.
+        /// </summary>
+        protected Logs.LogFragment<TLog> AddChildLogFragment<TLog>(int containerId)
+            where TLog : class, Core.Data.ISortableIdentifiable<TLog>, new()
+        {
+            var logFragment = ChildFragmentManager.FindFragmentById(containerId) as Logs.LogFragment<TLog>;
+            if (logFragment == null)
+            {
+                logFragment = App.Resolve<Logs.LogFragment<TLog>>();
+                ChildFragmentManager.BeginTransaction().Add(containerId, logFragment).Commit();
+            }
+            return logFragment;
+        }
     }
 }

@@ -38,15 +38,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             prePregnancyTxt = view.FindViewById<TextView>(Resource.Id.weight_tracker_prepregnancy_txt);
             logFrameLayout = view.FindViewById<FrameLayout>(Resource.Id.log_framelayout);
 
-            // the log is this fragment's child: back from its details, the child manager still holds it
-            logFragment = ChildFragmentManager.FindFragmentById(Resource.Id.log_framelayout) as LogFragment<WeightLog>;
-            if (logFragment == null)
-            {
-                logFragment = App.Resolve<LogFragment<WeightLog>>();
-                var transaction = ChildFragmentManager.BeginTransaction();
-                transaction.Add(Resource.Id.log_framelayout, logFragment);
-                transaction.Commit();
-            }
+            logFragment = AddChildLogFragment<WeightLog>(Resource.Id.log_framelayout);
 
             addLogBtn.Text = "Add Weight Log";
 
