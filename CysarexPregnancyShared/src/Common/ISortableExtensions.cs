@@ -26,10 +26,10 @@ namespace Cysarex.Pregnancy.Shared.Common
 
         public static List<T> AddSortable<T>(this List<T> sortableItems, ISortable item) where T : class, ISortable
         {
-            var outliners = sortableItems.Where(x => x.SortOrder >= item.SortOrder).ToList();
+            var outliers = sortableItems.Where(x => x.SortOrder >= item.SortOrder).ToList();
 
-            foreach (var outliner in outliners)
-                outliner.SortOrder += 1;
+            foreach (var outlier in outliers)
+                outlier.SortOrder += 1;
 
             return sortableItems;
         }
@@ -46,13 +46,13 @@ namespace Cysarex.Pregnancy.Shared.Common
 
         public static List<T> Reorder<T>(this List<T> sortableItems) where T : class, ISortable
         {
-            var writtenQueue = sortableItems.OrderBy(x => x.SortOrder).ToList();
-            for (var i = 1; i <= writtenQueue.Count; i++)
+            var orderedItems = sortableItems.OrderBy(x => x.SortOrder).ToList();
+            for (var i = 1; i <= orderedItems.Count; i++)
             {
-                writtenQueue[i - 1].SortOrder = i;
+                orderedItems[i - 1].SortOrder = i;
             }
 
-            return writtenQueue;
+            return orderedItems;
         }
 
         public static bool HaveUniqueSortOrders<T>(this List<T> sortableItems) where T : ISortable

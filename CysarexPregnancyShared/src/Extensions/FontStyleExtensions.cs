@@ -6,7 +6,7 @@ namespace Cysarex.Pregnancy.Shared.Extensions
     {
         public static float GetLineSpacingMultiplier(this FontStyle fontStyle)
         {
-            return (float)fontStyle.LineHeight / (float)fontStyle.Size;
+            return (float)fontStyle.LineHeight / fontStyle.Size;
         }
     }
 }

@@ -7,8 +7,7 @@ namespace Cysarex.Pregnancy.Shared.Properties
         public static IProperties CreateInstance(string contentType)
         {
             var implementationType = GetImplementationType(contentType);
-            var propertiesInstance = (IProperties)Activator.CreateInstance(implementationType);
-            return propertiesInstance;
+            return (IProperties)Activator.CreateInstance(implementationType);
         }
 
         public static Type GetImplementationType(string contentType)
