@@ -10,7 +10,7 @@ using Cysarex.Pregnancy.Mobile.Core.Data;
 using Cysarex.Pregnancy.Mobile.Core.Features.Forms;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.FavoriteNames;
-using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestlye;
+using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestyle;
 
 namespace CysarexPregnancy.Tests
 {

@@ -8,7 +8,7 @@ using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Exercise;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.FavoriteNames;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Feeding;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.KickCounter;
-using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestlye;
+using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestyle;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Logs;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.PhoneNumbers;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.PrenatalTests;

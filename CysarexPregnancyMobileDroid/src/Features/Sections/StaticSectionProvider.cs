@@ -17,7 +17,7 @@ using Cysarex.Pregnancy.Mobile.Core.Features.Tools.FavoriteNames;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.KickCounter;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.LaborPositions;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.LaborStages;
-using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestlye;
+using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestyle;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.PhoneNumbers;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.PhotoAlbum;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.PrenatalTests;

@@ -1,4 +1,4 @@
-namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestlye
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestyle
 {
     public class LifestyleChangeEmptyState : IEmptyState<LifestyleChange>
     {

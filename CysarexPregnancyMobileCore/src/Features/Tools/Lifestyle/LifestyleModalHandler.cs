@@ -1,7 +1,7 @@
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Logs;
 using Cysarex.Pregnancy.Mobile.Core.Mediator;
 
-namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestlye
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestyle
 {
     public class LifestyleModalHandler : ToolModalHandler<LifestyleChange>
     {

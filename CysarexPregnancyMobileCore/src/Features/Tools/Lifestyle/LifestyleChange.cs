@@ -2,7 +2,7 @@ using System;
 using System.Linq.Expressions;
 using Cysarex.Pregnancy.Mobile.Core.Data;
 
-namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestlye
+namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Lifestyle
 {
     public class LifestyleChange : ISortableIdentifiable<LifestyleChange>
     {
