@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Cysarex.Pregnancy.Mobile.Core.Extensions;
+using Cysarex.Pregnancy.Mobile.Core.Features.Onboarding;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Configuration
 {
@@ -28,7 +29,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Configuration
                 return conceptionDate;
             }
 
-            return DueDate?.AddDays(-266);
+            return DueDate?.AddDays(-OnboardingValue.DaysFromConceptionToDueDate);
         }
 
         private int GetWeeks()

@@ -4,6 +4,7 @@
  */
 using System;
 using Cysarex.Pregnancy.Mobile.Core.Configuration;
+using Cysarex.Pregnancy.Mobile.Core.Features.Onboarding;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Extensions
 {
@@ -13,8 +14,8 @@ namespace Cysarex.Pregnancy.Mobile.Core.Extensions
         {
             if (user.DueDate != null)
             {
-                var conception = user.DueDate.Value.AddDays(-280);
-                return (int)(DateTime.Today - conception).TotalDays;
+                var lastPeriod = user.DueDate.Value.AddDays(-OnboardingValue.DaysFromLastPeriodToDueDate);
+                return (int)(DateTime.Today - lastPeriod).TotalDays;
             }
 
             return 0;

@@ -6,12 +6,12 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Onboarding
     {
         public static DateTime DueDateFromConception(this DateTime conceptionDate)
         {
-            return conceptionDate.AddDays(40 * 7 - 14);
+            return conceptionDate.AddDays(OnboardingValue.DaysFromConceptionToDueDate);
         }
 
         public static DateTime DueDateFromLastPeriod(this DateTime lastPeriodDate)
         {
-            return lastPeriodDate.AddDays(40 * 7);
+            return lastPeriodDate.AddDays(OnboardingValue.DaysFromLastPeriodToDueDate);
         }
     }
 }

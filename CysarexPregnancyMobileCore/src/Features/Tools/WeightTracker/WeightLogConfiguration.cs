@@ -1,4 +1,5 @@
 using System;
+using Cysarex.Pregnancy.Mobile.Core.Features.Onboarding;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Logs;
 using Cysarex.Pregnancy.Shared.Extensions;
 
@@ -24,7 +25,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.WeightTracker
                 return string.Empty;
             }
 
-            var days = (log.DateRecorded.ToLocalTime().Date - App.User.DueDate.Value.AddDays(-280)).TotalDays;
+            var days = (log.DateRecorded.ToLocalTime().Date - App.User.DueDate.Value.AddDays(-OnboardingValue.DaysFromLastPeriodToDueDate)).TotalDays;
             return Math.Min(Math.Max((int)days / 7, 4), 42).ToString();
         }
     }
