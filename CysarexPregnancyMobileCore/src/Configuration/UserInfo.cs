@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Cysarex.Pregnancy.Mobile.Core.Extensions;
 using Cysarex.Pregnancy.Mobile.Core.Features.Onboarding;
+using Cysarex.Pregnancy.Mobile.Core.Features.WeekByWeek;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Configuration
 {
@@ -36,15 +37,15 @@ namespace Cysarex.Pregnancy.Mobile.Core.Configuration
         {
             if (HasDelivered)
             {
-                return 42;
+                return WeekByWeekHelper.AfterBabyWeek;
             }
 
             if (!ConceptionDate.HasValue)
             {
-                return 4;
+                return WeekByWeekHelper.StartWeek;
             }
 
-            return Math.Min(Math.Max(this.GetDaysPregnant() / 7, 4), 42);
+            return Math.Min(Math.Max(this.GetDaysPregnant() / 7, WeekByWeekHelper.StartWeek), WeekByWeekHelper.AfterBabyWeek);
         }
 
         public static List<string> Keys = new List<string>

@@ -1,6 +1,7 @@
 using System;
 using Cysarex.Pregnancy.Mobile.Core.Features.Onboarding;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Logs;
+using Cysarex.Pregnancy.Mobile.Core.Features.WeekByWeek;
 using Cysarex.Pregnancy.Shared.Extensions;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.WeightTracker
@@ -26,7 +27,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.WeightTracker
             }
 
             var days = (log.DateRecorded.ToLocalTime().Date - App.User.DueDate.Value.AddDays(-OnboardingValue.DaysFromLastPeriodToDueDate)).TotalDays;
-            return Math.Min(Math.Max((int)days / 7, 4), 42).ToString();
+            return Math.Min(Math.Max((int)days / 7, WeekByWeekHelper.StartWeek), WeekByWeekHelper.AfterBabyWeek).ToString();
         }
     }
 }
