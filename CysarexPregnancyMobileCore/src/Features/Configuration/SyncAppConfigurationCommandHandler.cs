@@ -54,9 +54,9 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Configuration
             // A missing file reads as an empty string, so the query parameter is always sent.
             currentVersion = fileService.GetFileContents(CurrentVersionFileName) ?? string.Empty;
             // Encoding stops characters in the version from breaking the query string.
-            var safeUrl = WebUtility.UrlEncode(currentVersion);
+            var encodedVersion = WebUtility.UrlEncode(currentVersion);
 
-            apiService.Get<AppConfiguration>($"Pregnancy/Configuration?currentVersion={safeUrl}", AppConfigurationRetrieved, CacheRetrievalOption.Never);
+            apiService.Get<AppConfiguration>($"Pregnancy/Configuration?currentVersion={encodedVersion}", AppConfigurationRetrieved, CacheRetrievalOption.Never);
 
             // Runs right after Get returns, independently of the callback.
             AddDefaultPhoneNumbers();

@@ -38,7 +38,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Forms
             var babyGenderString = userInfoResponses.FirstOrDefault(x => x.Key == "baby-gender")?.Value;
 
             var originalDueDate = App.User.DueDate;
-            var originalHasDeliveredString = App.User.HasDelivered;
+            var originalHasDelivered = App.User.HasDelivered;
             var originalNumberOfBaby = App.User.NumberOfBabies;
 
             App.User.Email = userEmail;
@@ -50,7 +50,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Forms
             ConfigureNumberOfBabies(numberOfBabiesString);
 
             if ((originalDueDate.HasValue && !EqualityComparer<DateTime?>.Default.Equals(originalDueDate, App.User.DueDate)) ||
-                originalHasDeliveredString != App.User.HasDelivered)
+                originalHasDelivered != App.User.HasDelivered)
             {
                 messenger.Publish<CurrentWeekChangedMessage>();
             }

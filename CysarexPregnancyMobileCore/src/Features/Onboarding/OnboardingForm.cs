@@ -41,8 +41,8 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Onboarding
                 return null;
             }
 
-            var dateTicks = FormHelper.ParseTicksToDate(this[dateKey]);
-            if (!dateTicks.HasValue)
+            var date = FormHelper.ParseTicksToDate(this[dateKey]);
+            if (!date.HasValue)
             {
                 return null;
             }
@@ -50,9 +50,9 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Onboarding
             switch (dateKey)
             {
                 case "last-period-date":
-                    return dateTicks.Value.DueDateFromLastPeriod();
+                    return date.Value.DueDateFromLastPeriod();
                 case "conception-date":
-                    return dateTicks.Value.DueDateFromConception();
+                    return date.Value.DueDateFromConception();
                 default:
                     return null;
             }
