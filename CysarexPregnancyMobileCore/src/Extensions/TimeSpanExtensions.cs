@@ -26,21 +26,21 @@ namespace Cysarex.Pregnancy.Mobile.Core.Extensions
         {
             StringBuilder stringBuilder = new StringBuilder();
 
-            string definition = abbreviated ? string.Empty : "s";
+            string pluralSuffix = abbreviated ? string.Empty : "s";
 
             if (span.Hours > 0)
             {
-                stringBuilder.AppendFormat("{0} hour{1}", span.Hours, (span.Hours > 1 ? definition : string.Empty));
+                stringBuilder.AppendFormat("{0} hour{1}", span.Hours, (span.Hours > 1 ? pluralSuffix : string.Empty));
             }
 
             if (span.Minutes > 0)
             {
-                stringBuilder.AppendFormat("{0}{1} minute{2}", (span.Hours > 0 ? "\n" : string.Empty), span.Minutes, (span.Minutes > 1 ? definition : string.Empty));
+                stringBuilder.AppendFormat("{0}{1} minute{2}", (span.Hours > 0 ? "\n" : string.Empty), span.Minutes, (span.Minutes > 1 ? pluralSuffix : string.Empty));
             }
 
             if (span.Hours == 0)
             {
-                stringBuilder.AppendFormat("{0}{1} second{2}", (span.Minutes > 0 ? "\n" : string.Empty), span.Seconds, (span.Seconds > 1 ? definition : string.Empty));
+                stringBuilder.AppendFormat("{0}{1} second{2}", (span.Minutes > 0 ? "\n" : string.Empty), span.Seconds, (span.Seconds > 1 ? pluralSuffix : string.Empty));
             }
 
             if (!abbreviated)

@@ -42,13 +42,13 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Classes
             // string here.
             var sessionMarkup = string.Join(string.Empty, request.Class.Sessions.Select(x => sessionMappings.PopulateTemplate(sessionTemplate, x)));
 
-            var ClassMappings = new TemplateMapping<ClassDto>();
-            ClassMappings.AddMap("name", x => x.TopicName);
-            ClassMappings.AddMap("description", x => x.Introduction);
-            ClassMappings.AddMap("url", x => x.Url);
-            ClassMappings.AddMap("sessions", x => sessionMarkup);
+            var classMappings = new TemplateMapping<ClassDto>();
+            classMappings.AddMap("name", x => x.TopicName);
+            classMappings.AddMap("description", x => x.Introduction);
+            classMappings.AddMap("url", x => x.Url);
+            classMappings.AddMap("sessions", x => sessionMarkup);
 
-            return ClassMappings.PopulateTemplate(classTemplate, request.Class).AsResult();
+            return classMappings.PopulateTemplate(classTemplate, request.Class).AsResult();
         }
 
         /// <summary>
