@@ -11,18 +11,18 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.KickCounter
             AddColumn("Date/Time", TimedSessionLogFormatter.DateTimeColumn);
             AddColumn("Duration", TimedSessionLogFormatter.DurationColumn);
             AddColumn("Kicks", x => x.KickCount.ToString());
-            RowHasWarningWhen = LessThan12KicksPerMinute;
+            RowHasWarningWhen = LessThanOneKickPer12Minutes;
         }
 
-        private static bool LessThan12KicksPerMinute(KickCounterSession session)
+        private static bool LessThanOneKickPer12Minutes(KickCounterSession session)
         {
             if (!session.End.HasValue) return false;
 
             var duration = session.End.Value - session.Start;
             if (duration < TimeSpan.FromMinutes(13)) return false;
 
-            var diff = duration.TotalMinutes / 12.0;
-            return (session.KickCount == 0) || (session.KickCount < (int)diff);
+            var expectedKicks = duration.TotalMinutes / 12.0;
+            return (session.KickCount == 0) || (session.KickCount < (int)expectedKicks);
         }
     }
 }
