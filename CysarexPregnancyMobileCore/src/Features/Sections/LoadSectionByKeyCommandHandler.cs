@@ -8,12 +8,12 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Sections
     public class LoadSectionByKeyCommandHandler : ICommandHandler<LoadSectionByKeyCommand>
     {
         private readonly IDbContext context;
-        private readonly ICommandHandler<LoadSectionCommand> loadSectionCommand;
+        private readonly ICommandHandler<LoadSectionCommand> loadSectionCommandHandler;
 
         public LoadSectionByKeyCommandHandler(IDbContext context,
-            ICommandHandler<LoadSectionCommand> loadSectionCommand)
+            ICommandHandler<LoadSectionCommand> loadSectionCommandHandler)
         {
-            this.loadSectionCommand = loadSectionCommand;
+            this.loadSectionCommandHandler = loadSectionCommandHandler;
             this.context = context;
         }
 
@@ -22,7 +22,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Sections
             var section = context.Set<Section>().FirstOrDefault(x => x.Key == request.Key);
             if (section == null)
                 return new CommandResultBase();
-            return loadSectionCommand.Execute(new LoadSectionCommand(section));
+            return loadSectionCommandHandler.Execute(new LoadSectionCommand(section));
         }
     }
 }
