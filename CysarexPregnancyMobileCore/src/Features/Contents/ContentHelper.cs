@@ -28,9 +28,9 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Contents
             return CreateRadioInput("number-of-babies", "How many babies?", RadioDisplayType.Segmented, "2", "3");
         }
 
-        public static ContentDto CreateTextInput(string key, string firstLabel = null, string placeholder = null)
+        public static ContentDto CreateTextInput(string key, string label = null, string placeholder = null)
         {
-            return Create(new TextProperties { Type = ContentType.Text, Key = key, Label = firstLabel, Placeholder = placeholder });
+            return Create(new TextProperties { Type = ContentType.Text, Key = key, Label = label, Placeholder = placeholder });
         }
 
         public static ContentDto CreateRadioInput(string key, string label, string displayType, params string[] options)

@@ -24,7 +24,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Onboarding
 
             var contents = new List<ContentDto>();
             contents.Add(ContentHelper.CreateHtml(headerMarkup));
-            contents.Add(ContentHelper.CreateTextInput("user-first-name", firstLabel: "Your Name", placeholder: "First"));
+            contents.Add(ContentHelper.CreateTextInput("user-first-name", label: "Your Name", placeholder: "First"));
             contents.Add(ContentHelper.CreateTextInput("user-last-name", placeholder: "Last"));
             contents.Add(ContentHelper.CreateRadioInput("user-knows-due-date", "Do you know your due date?", "Radio Buttons", "Yes", "No"));
             if (responses.ContainsKey("user-knows-due-date"))
