@@ -51,14 +51,14 @@ namespace Cysarex.Pregnancy.Mobile.Core.Mediator
             await Post(GetEndpoint("request", queryRequest), queryRequest, successAction, cacheOption, cacheDuration);
         }
 
-        public async Task Upload<TResult>(ICommand<TResult> queryRequest, byte[] file, string fileName, Action<TResult> successAction = null)
+        public async Task Upload<TResult>(ICommand<TResult> commandRequest, byte[] file, string fileName, Action<TResult> successAction = null)
         {
             Action<CommandResultBase<TResult>> innerSuccessHandler = (y) =>
             {
                 successAction?.Invoke(y.Result);
             };
 
-            await PostFile(GetEndpoint("upload", queryRequest), queryRequest, file, fileName, innerSuccessHandler);
+            await PostFile(GetEndpoint("upload", commandRequest), commandRequest, file, fileName, innerSuccessHandler);
         }
 
         private string GetEndpoint(string resource, object data)

@@ -25,7 +25,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Mediator
         Task Request<TResult>(IQuery<TResult> queryRequest, Action<TResult> successAction = null,
             CacheRetrievalOption cacheOption = CacheRetrievalOption.Never, TimeSpan? cacheDuration = null);
 
-        Task Upload<TResult>(ICommand<TResult> queryRequest, byte[] file, string fileName,
+        Task Upload<TResult>(ICommand<TResult> commandRequest, byte[] file, string fileName,
             Action<TResult> successAction = null);
     }
 }
