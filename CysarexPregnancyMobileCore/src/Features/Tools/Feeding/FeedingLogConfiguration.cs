@@ -50,8 +50,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Feeding
 
         private string GetBabyNameByInt(int baby)
         {
-            var babyNames = getBabyNamesQueryHandler.Execute(new GetBabyNamesQuery());
-            return babyNames[baby];
+            return getBabyNamesQueryHandler.Execute(new GetBabyNamesQuery())[baby];
         }
 
         private Func<FeedingSession, string> BuildAmountText()
