@@ -14,18 +14,18 @@ namespace Cysarex.Pregnancy.Mobile.Core.Extensions
         {
             // ToList materialises the rows first, so the set is not enumerated while rows are
             // being deleted.
-            foreach (var log in context.Set<T>().ToList())
+            foreach (var row in context.Set<T>().ToList())
             {
-                context.Delete(log);
+                context.Delete(row);
             }
         }
 
         public static void DeleteWhere<T>(this IDbContext context, Func<T, bool> predicate) where T : class, IIdentifiable, new()
         {
             // The predicate is a Func, so the filter runs in memory over every row of the table.
-            foreach (var log in context.Set<T>().Where(predicate).ToList())
+            foreach (var row in context.Set<T>().Where(predicate).ToList())
             {
-                context.Delete(log);
+                context.Delete(row);
             }
         }
     }

@@ -21,7 +21,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Extensions
                 Cells = configuration.Columns.Select(x => x.Header).ToList()
             });
 
-            foreach (var logDto in entries)
+            foreach (var entry in entries)
             {
                 var exportRow = new ExportTableRow();
 
@@ -29,7 +29,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Extensions
                 {
                     // Cells follow column order, so every row lines up with the header; with no
                     // entries, only the header row remains.
-                    exportRow.Cells.Add(column.CellFn(logDto));
+                    exportRow.Cells.Add(column.CellFn(entry));
                 }
 
                 rows.Add(exportRow);
