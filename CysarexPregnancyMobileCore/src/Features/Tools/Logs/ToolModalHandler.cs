@@ -32,20 +32,20 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.Logs
 
         public virtual string GetValue(string key)
         {
-            var item = keyMap[key].Compile().Invoke(ModalItem);
+            var value = keyMap[key].Compile().Invoke(ModalItem);
 
-            if (item == null)
+            if (value == null)
             {
                 return string.Empty;
             }
 
-            var type = item.GetType();
+            var type = value.GetType();
             if (type == typeof(DateTime) || type == typeof(DateTime?))
             {
-                return ((DateTime)item).Ticks.ToString();
+                return ((DateTime)value).Ticks.ToString();
             }
 
-            return item.ToString();
+            return value.ToString();
         }
 
         public virtual void ValueChanged(string key, string response)
