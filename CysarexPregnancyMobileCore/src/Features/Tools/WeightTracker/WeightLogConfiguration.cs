@@ -1,5 +1,7 @@
 using System;
+using Cysarex.Pregnancy.Mobile.Core.Features.Onboarding;
 using Cysarex.Pregnancy.Mobile.Core.Features.Tools.Logs;
+using Cysarex.Pregnancy.Mobile.Core.Features.WeekByWeek;
 using Cysarex.Pregnancy.Shared.Extensions;
 
 namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.WeightTracker
@@ -24,8 +26,8 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.WeightTracker
                 return string.Empty;
             }
 
-            var days = (log.DateRecorded.ToLocalTime().Date - App.User.DueDate.Value.AddDays(-280)).TotalDays;
-            return Math.Min(Math.Max((int)days / 7, 4), 42).ToString();
+            var days = (log.DateRecorded.ToLocalTime().Date - App.User.DueDate.Value.AddDays(-OnboardingValue.DaysFromLastPeriodToDueDate)).TotalDays;
+            return Math.Min(Math.Max((int)days / 7, WeekByWeekHelper.StartWeek), WeekByWeekHelper.AfterBabyWeek).ToString();
         }
     }
 }
