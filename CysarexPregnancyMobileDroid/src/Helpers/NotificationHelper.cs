@@ -12,15 +12,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Helpers
 
             if (App.User.WeeklyNotifications)
             {
-                var deliveryDate = App.User.DueDate.Value.AddDays(-280);
+                var lastPeriodDate = App.User.DueDate.Value.AddDays(-280);
                 var myWeeks = App.User.Weeks;
-                var pugNotification = deliveryDate.AddDays(myWeeks * 7);
-                pugNotification = new DateTime(pugNotification.Year, pugNotification.Month, pugNotification.Day, 6, 0, 0);
+                var notificationDate = lastPeriodDate.AddDays(myWeeks * 7);
+                notificationDate = new DateTime(notificationDate.Year, notificationDate.Month, notificationDate.Day, 6, 0, 0);
                 for (int i = myWeeks + 1; i <= 41; i++)
                 {
-                    pugNotification = pugNotification.AddDays(7);
+                    notificationDate = notificationDate.AddDays(7);
                     Plugin.LocalNotifications.LocalNotificationsImplementation.NotificationIconId = Resource.Drawable.mini_logo;
-                    Plugin.LocalNotifications.CrossLocalNotifications.Current.Show("Woman's Pregnancy", $"You are {i} weeks pregnant!", i, pugNotification.ToUniversalTime());
+                    Plugin.LocalNotifications.CrossLocalNotifications.Current.Show("Woman's Pregnancy", $"You are {i} weeks pregnant!", i, notificationDate.ToUniversalTime());
                 }
             }
          }
