@@ -9,8 +9,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.PlatformServices
 	{
         public void Show(string title, string message, string cancelTitle = "OK", params string[] otherButtons)
         {
-            var currentActiviy = (Activity)AppState.CurrentActivity;
-            currentActiviy.RunOnUiThread(() =>
+            AppState.CurrentActivity.RunOnUiThread(() =>
             {
                 var alert = new AlertDialog.Builder(AppState.CurrentActivity);
                 alert.SetTitle(title);
@@ -24,7 +23,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.PlatformServices
 
 		public void ShowError(string message, string cancelTitle = "OK")
         {
-            ((Activity)AppState.CurrentActivity).RunOnUiThread(() =>
+            AppState.CurrentActivity.RunOnUiThread(() =>
             {
                 var alert = new AlertDialog.Builder(AppState.CurrentActivity);
                 alert.SetTitle("Oops");
