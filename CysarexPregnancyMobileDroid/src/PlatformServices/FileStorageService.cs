@@ -39,8 +39,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.PlatformServices
 
         public string GetFullPath(string container, string fileName)
         {
-            var relativePath = Path.Combine(StorageDirectory, container, fileName);
-            return GetFullPath(relativePath);
+            var fullpath = Path.Combine(StorageDirectory, container, fileName);
+            return GetFullPath(fullpath);
 
         }
 
@@ -92,8 +92,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.PlatformServices
 
         public Stream Retrieve(string container, string fileName)
         {
-            var relativePath = Path.Combine(StorageDirectory, container, fileName);
-            return Retrieve(relativePath);
+            var fullpath = Path.Combine(StorageDirectory, container, fileName);
+            return Retrieve(fullpath);
         }
     }
 }
