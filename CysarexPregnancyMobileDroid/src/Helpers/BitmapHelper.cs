@@ -7,17 +7,17 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Helpers
     {
         public static Bitmap GenerateScaledBitmapWithRetryFromPath(string path, BitmapFactory.Options options)
         {
-            Bitmap inBitmap;
+            Bitmap bitmap;
             try
             {
-                inBitmap = BitmapFactory.DecodeFile(path, options);
+                bitmap = BitmapFactory.DecodeFile(path, options);
             }
             catch (Exception)
             {
                 options.InSampleSize = options.InSampleSize + 1;
                 return GenerateScaledBitmapWithRetryFromPath(path, options);
             }
-            return inBitmap;
+            return bitmap;
         }
     }
 }
