@@ -1,4 +1,6 @@
 using System;
+using Cysarex.Pregnancy.Mobile.Core.Features.Onboarding;
+using Cysarex.Pregnancy.Mobile.Core.Features.WeekByWeek;
 
 namespace Cysarex.Pregnancy.Mobile.Droid.Helpers
 {
@@ -12,22 +14,22 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Helpers
 
             if (App.User.WeeklyNotifications)
             {
-                var deliveryDate = App.User.DueDate.Value.AddDays(-280);
+                var lastPeriodDate = App.User.DueDate.Value.AddDays(-OnboardingValue.DaysFromLastPeriodToDueDate);
                 var myWeeks = App.User.Weeks;
-                var pugNotification = deliveryDate.AddDays(myWeeks * 7);
-                pugNotification = new DateTime(pugNotification.Year, pugNotification.Month, pugNotification.Day, 6, 0, 0);
-                for (int i = myWeeks + 1; i <= 41; i++)
+                var notificationDate = lastPeriodDate.AddDays(myWeeks * 7);
+                notificationDate = new DateTime(notificationDate.Year, notificationDate.Month, notificationDate.Day, 6, 0, 0);
+                for (int i = myWeeks + 1; i <= WeekByWeekHelper.TotalWeeks; i++)
                 {
-                    pugNotification = pugNotification.AddDays(7);
+                    notificationDate = notificationDate.AddDays(7);
                     Plugin.LocalNotifications.LocalNotificationsImplementation.NotificationIconId = Resource.Drawable.mini_logo;
-                    Plugin.LocalNotifications.CrossLocalNotifications.Current.Show("Woman's Pregnancy", $"You are {i} weeks pregnant!", i, pugNotification.ToUniversalTime());
+                    Plugin.LocalNotifications.CrossLocalNotifications.Current.Show("Woman's Pregnancy", $"You are {i} weeks pregnant!", i, notificationDate.ToUniversalTime());
                 }
             }
          }
 
         public static void DeconfigureNotifications()
         {
-            for (int j = 1; j <= 41; j++) {
+            for (int j = 1; j <= WeekByWeekHelper.TotalWeeks; j++) {
                 Plugin.LocalNotifications.LocalNotificationsImplementation.NotificationIconId = Resource.Drawable.mini_logo;
                 Plugin.LocalNotifications.CrossLocalNotifications.Current.Cancel(j);
             }
