@@ -40,7 +40,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
         {
-            view = inflater.Inflate(2130968634, container, false);
+            view = inflater.Inflate(Resource.Layout.EmptyStateFragment, container, false);
 
             this.imgView = this.view.FindViewById<ImageView>(Resource.Id.emptyState_img);
             this.txtMessage = this.view.FindViewById<TextView>(Resource.Id.emptyState_txt);

@@ -217,7 +217,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.ApprovedMedication
             imagePath = imagePath ?? Tag;
 
             var view = inflater.Inflate(Resource.Layout.take_photo_dialog, container, false);
-            view.Animation = AnimationUtils.LoadAnimation(Context, 2131034129);
+            view.Animation = AnimationUtils.LoadAnimation(Context, Resource.Animation.slide_in_from_bottom);
 
             btnTakePhoto = view.FindViewById<Button>(Resource.Id.btn_take_photo);
             btnChooseExisting = view.FindViewById<Button>(Resource.Id.btn_choose_existing);
