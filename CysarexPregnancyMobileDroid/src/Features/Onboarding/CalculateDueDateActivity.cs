@@ -4,6 +4,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
+using Cysarex.Pregnancy.Mobile.Core.Features.Onboarding;
 using Cysarex.Pregnancy.Mobile.Droid.Configuration;
 using Cysarex.Pregnancy.Mobile.Droid.Features.Shared;
 using Cysarex.Pregnancy.Mobile.Droid.Helpers;
@@ -113,11 +114,11 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Onboarding
 
             if (selection == 1)
             {
-                dueDate = calculateDatePicker.DatePicker.DateTime.AddDays(280);
+                dueDate = calculateDatePicker.DatePicker.DateTime.AddDays(OnboardingValue.DaysFromLastPeriodToDueDate);
             }
             else if (selection == 2)
             {
-                dueDate = calculateDatePicker.DatePicker.DateTime.AddDays(266);
+                dueDate = calculateDatePicker.DatePicker.DateTime.AddDays(OnboardingValue.DaysFromConceptionToDueDate);
             }
 
             switch (dueDate.Month)

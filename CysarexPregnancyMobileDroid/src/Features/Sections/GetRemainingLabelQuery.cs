@@ -10,6 +10,7 @@
       using Cysarex.Pregnancy.Mobile.Core.Features.Sections;
       using Environment = System.Environment;
       using Cysarex.Pregnancy.Mobile.Core.Extensions;
+      using Cysarex.Pregnancy.Mobile.Core.Features.Onboarding;
 
       public class GetRemainingLabelQuery : IQuery<string>
       {
@@ -27,7 +28,7 @@
           {
               // For example, 100 days pregnant gives 181 days, 25 weeks and 6 extra days, which
               // reads "25 weeks and 6 days to go!".
-              var days = 280 - App.User.GetDaysPregnant() + 1;
+              var days = OnboardingValue.DaysFromLastPeriodToDueDate - App.User.GetDaysPregnant() + 1;
               var weeks = days / 7;
               var extraDays = days % 7;
 
