@@ -131,7 +131,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
                 int minutes = Convert.ToInt32(timerTxt.Text.Substring(0, timerTxt.Text.Length - 3));
                 int seconds = Convert.ToInt32(timerTxt.Text.Substring(timerTxt.Text.Length - 2, 2));
 
-                ((ITimedSession)Session).End = ((ITimedSession)Session).Start.AddMinutes(minutes).AddSeconds(seconds);
+                Session.End = Session.Start.AddMinutes(minutes).AddSeconds(seconds);
                 this.Service.EndSession(this.Session);
                 this.Service.SaveSession(this.Session);
 

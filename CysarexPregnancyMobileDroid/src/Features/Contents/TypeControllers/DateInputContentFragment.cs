@@ -47,7 +47,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
 
                 if (Properties.IncludeTime)
                 {
-                    int convHourInt = Convert.ToInt32(datevalue.Hour);
+                    int convHourInt = datevalue.Hour;
                     string convMinuteInt = datevalue.Minute.ToString();
                     var PM = false;
                     if (convHourInt >= 18 || convHourInt < 6)
@@ -69,7 +69,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
                         convHourInt -= 12;
                     }
 
-                    if (Convert.ToInt32(datevalue.Minute) < 10)
+                    if (datevalue.Minute < 10)
                     {
                         convMinuteInt = "0" + convMinuteInt;
                     }
@@ -164,7 +164,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
             }
             else
             {
-                var hourVal = Convert.ToInt32(time.HourOfDay);
+                var hourVal = time.HourOfDay;
                 var dayVal = date;
 
                 if (hourVal < 18)

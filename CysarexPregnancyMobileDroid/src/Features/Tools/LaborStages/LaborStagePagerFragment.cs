@@ -35,15 +35,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.LaborStages
             containDialImage.SetBackgroundResource((int)typeof(Resource.Drawable).GetField("x" + laborStage.DialImage).GetValue(null));
             containContractionImage.SetBackgroundResource((int)typeof(Resource.Drawable).GetField("x" + laborStage.ContractionImage).GetValue(null)); ;
 
-            lblHeader = (TextView)view.FindViewById<TextView>(Resource.Id.lblHeader);
+            lblHeader = view.FindViewById<TextView>(Resource.Id.lblHeader);
             lblHeader.SetBackgroundColor(laborStage.TopBarColor.ToAndroidColor());
-            lblStageHeader = (TextView)view.FindViewById<TextView>(Resource.Id.lblStageHeader);
-            lblStageDetails = (TextView)view.FindViewById<TextView>(Resource.Id.lblStageDetails);
-            lblDuration = (TextView)view.FindViewById<TextView>(Resource.Id.lblWeeksPregnant);
-            lblConDurationTitle = (TextView)view.FindViewById<TextView>(Resource.Id.lblConDuration);
-            lblConFrequencyTitle = (TextView)view.FindViewById<TextView>(Resource.Id.lblConFrequency);
-            lblConDuration = (TextView)view.FindViewById<TextView>(Resource.Id.lblConDurationNum);
-            lblConFrequency = (TextView)view.FindViewById<TextView>(Resource.Id.lblConFrequencyNum);
+            lblStageHeader = view.FindViewById<TextView>(Resource.Id.lblStageHeader);
+            lblStageDetails = view.FindViewById<TextView>(Resource.Id.lblStageDetails);
+            lblDuration = view.FindViewById<TextView>(Resource.Id.lblWeeksPregnant);
+            lblConDurationTitle = view.FindViewById<TextView>(Resource.Id.lblConDuration);
+            lblConFrequencyTitle = view.FindViewById<TextView>(Resource.Id.lblConFrequency);
+            lblConDuration = view.FindViewById<TextView>(Resource.Id.lblConDurationNum);
+            lblConFrequency = view.FindViewById<TextView>(Resource.Id.lblConFrequencyNum);
             lblFooter = view.FindViewById<TextView>(Resource.Id.lblFooter);
 
             lblHeader.Text = laborStage.Name;
