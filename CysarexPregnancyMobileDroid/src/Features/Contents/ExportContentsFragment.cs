@@ -88,9 +88,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
 
         string GetFormattedResponse(InputProperties inputProps)
         {
-            var displayText = FormHelper.FormatResponse(inputProps, inputHandler.GetValue(inputProps.Key));
-
-            return displayText;
+            return FormHelper.FormatResponse(inputProps, inputHandler.GetValue(inputProps.Key));
         }
 
         async void HandleExportClicked(object sender, EventArgs e)

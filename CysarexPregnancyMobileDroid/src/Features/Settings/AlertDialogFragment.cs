@@ -15,11 +15,10 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Settings
 	{
 		public static AlertDialogFragment NewInstance(Bundle bundle)
         {
-            var fragment = new AlertDialogFragment
+            return new AlertDialogFragment
             {
 				Arguments = bundle
             };
-            return fragment;
         }
 
 		Button noButton, yesButton;

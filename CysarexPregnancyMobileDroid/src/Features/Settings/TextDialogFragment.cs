@@ -17,11 +17,10 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Settings
 	{
 		public static TextDialogFragment NewInstance(Bundle bundle)
 		{
-			var fragment = new TextDialogFragment
+			return new TextDialogFragment
 			{
 				Arguments = bundle
 			};
-			return fragment;
 		}
 
 		Button noButton, yesButton;

@@ -46,8 +46,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Shared
         protected DialogFragment ResolveFragment(Type type)
         {
             LiveControllers.Add(type.Name);
-            var instance = (DialogFragment)Resolver(type);
-            return instance;
+            return (DialogFragment)Resolver(type);
         }
 
         protected virtual void Configure()

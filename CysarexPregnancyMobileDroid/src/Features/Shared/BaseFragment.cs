@@ -36,8 +36,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Shared
 		protected Fragment ResolveFragment(Type type)
 		{
 			LiveFragments.Add(type.Name);
-			var instance = (Fragment)Resolver(type);
-			return instance;
+			return (Fragment)Resolver(type);
 		}
 
 		public override void OnResume()

@@ -30,9 +30,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 
         public static HelpModalFragment NewInstance(Bundle bundle)
         {
-            HelpModalFragment frag = new HelpModalFragment { Arguments = bundle };
-
-            return frag;
+            return new HelpModalFragment { Arguments = bundle };
         }
 
         public override int GetContentHeight() => contentHeight;

@@ -39,9 +39,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
 
         public static ToolModalFragment<T> NewInstance(Bundle bundle)
         {
-            ToolModalFragment<T> frag = new ToolModalFragment<T> { Arguments = bundle };
-
-            return frag;
+            return new ToolModalFragment<T> { Arguments = bundle };
         }
 
         public override string GetTitle() => handler.GetTitle();

@@ -171,13 +171,11 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PumpTracker
 
         private void AddMissedSessionTxtClicked(object sender, EventArgs e)
         {
-            var endSession = new PumpTrackerSession
+            latestSession = new PumpTrackerSession
             {
                 Start = DateTime.UtcNow.AddMinutes(-30),
                 End = DateTime.UtcNow
             };
-
-            latestSession = endSession;
 
             Mediator.Execute(new SaveItemCommand<PumpTrackerSession>(latestSession));
 
