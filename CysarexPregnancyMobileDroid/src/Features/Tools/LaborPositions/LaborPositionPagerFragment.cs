@@ -21,13 +21,13 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.LaborPositions
 
         public static LaborPositionPagerFragment CreateNewInstance(string header, string image, string footer)
         {
-            var flag = new LaborPositionPagerFragment();
+            var fragment = new LaborPositionPagerFragment();
             var args = new Bundle();
             args.PutString(HeaderText, header);
             args.PutString(ImageName, image);
             args.PutString(FooterText, footer);
-            flag.Arguments = args;
-            return flag;
+            fragment.Arguments = args;
+            return fragment;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -17,7 +17,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.LaborStages
     {
         ViewPager viewPager;
         LaborStageFragmentAdapter adapter;
-        List<LaborStage> laborPositions;
+        List<LaborStage> laborStages;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -26,7 +26,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.LaborStages
             View view = inflater.Inflate(Resource.Layout.fragment_labor_stage, container, false);
 
             viewPager = view.FindViewById<ViewPager>(Resource.Id.viewpager);
-            adapter = new LaborStageFragmentAdapter(ChildFragmentManager, laborPositions);
+            adapter = new LaborStageFragmentAdapter(ChildFragmentManager, laborStages);
             viewPager.Adapter = adapter;
             viewPager.OffscreenPageLimit = 1;
 
@@ -41,7 +41,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.LaborStages
         protected void GetItems()
         {
             var request = new GetLaborStagesQuery();
-            laborPositions = Mediator.Request<List<LaborStage>>(request);
+            laborStages = Mediator.Request<List<LaborStage>>(request);
         }
 
         public override void OnDestroy()
