@@ -346,7 +346,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.ApprovedMedication
 
     public class ZoomPhotoDialogFragment : BaseDialogFragment
     {
-        string albumName;
+        string imagePath;
         string albumDirectoryName;
         View view;
         ImageView imageView;
@@ -355,17 +355,17 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.ApprovedMedication
         {
         }
 
-        public ZoomPhotoDialogFragment(string albumName)
+        public ZoomPhotoDialogFragment(string imagePath)
         {
-            this.albumName = albumName;
-            this.albumDirectoryName = $"photo-album-{albumName}";
+            this.imagePath = imagePath;
+            this.albumDirectoryName = $"photo-album-{imagePath}";
             CreatePhotoDirectory();
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             // created again by the system without its path: the caller shows it tagged with the path
-            albumName = albumName ?? Tag;
+            imagePath = imagePath ?? Tag;
             view = inflater.Inflate(Resource.Layout.zoom_image_dialog, container, false);
 
             imageView = view.FindViewById<ImageView>(Resource.Id.img_zoom);
@@ -375,7 +375,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.ApprovedMedication
             BitmapFactory.Options options = new BitmapFactory.Options();
             options.InSampleSize = 3;
 
-            Bitmap bitmap = BitmapHelper.GenerateScaledBitmapWithRetryFromPath(albumName, options);
+            Bitmap bitmap = BitmapHelper.GenerateScaledBitmapWithRetryFromPath(imagePath, options);
             imageView.SetImageBitmap(bitmap);
             imageView.LayoutParameters.Width = dm.WidthPixels;
             imageView.LayoutParameters.Height = dm.HeightPixels;

@@ -112,7 +112,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PhotoAlbum
             NotifyDataSetChanged();
         }
 
-        public PhotoAlbumPhoto GetPhotoAlbum(long id)
+        public PhotoAlbumPhoto GetPhoto(long id)
         {
             return photos.FirstOrDefault(x => x.Id == id);
         }

@@ -133,7 +133,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PhotoAlbum
                 if (args.Position != 0)
                 {
                     var fragment = App.Resolve<PhotoDetailsFragment>();
-                    fragment.Initialize(Context, albumAdapter.GetPhotoAlbum(args.Id));
+                    fragment.Initialize(Context, albumAdapter.GetPhoto(args.Id));
                     Messenger.Publish(new SwitchTabContentFragmentMesssage(fragment));
                 }
             }          

@@ -81,14 +81,14 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PhotoAlbum
 		private void HandleShare(object sender, EventArgs e)
 		{
 			// Creating the Uri: a content URI from the app's file provider, which the receiving app may read.
-			var path = Android.Support.V4.Content.FileProvider.GetUriForFile(Context, Context.PackageName + ".fileprovider", new Java.IO.File(System.IO.Path.Combine(App.DocumentsDirectory, photo.Path)));
+			var uri = Android.Support.V4.Content.FileProvider.GetUriForFile(Context, Context.PackageName + ".fileprovider", new Java.IO.File(System.IO.Path.Combine(App.DocumentsDirectory, photo.Path)));
 
             // Creating the intent.
             Intent sharingIntent = new Intent(Intent.ActionSend);
 
             // Sharing the image from the app.
             sharingIntent.SetType("image/*");
-            sharingIntent.PutExtra(Intent.ExtraStream, path);
+            sharingIntent.PutExtra(Intent.ExtraStream, uri);
 			sharingIntent.AddFlags(ActivityFlags.GrantReadUriPermission);
 			StartActivity(Intent.CreateChooser(sharingIntent, "Sharing Image"));
         }

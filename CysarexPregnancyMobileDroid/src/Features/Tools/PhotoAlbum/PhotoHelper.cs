@@ -104,12 +104,12 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PhotoAlbum
 
 		private void SavePhoto(string path)
 		{
-			var _path = path.Replace(App.DocumentsDirectory + "/", string.Empty);
+			var relativePath = path.Replace(App.DocumentsDirectory + "/", string.Empty);
 
 			var photo = new PhotoAlbumPhoto
 			{
 				AlbumName = albumName,
-				Path = _path,
+				Path = relativePath,
 				Description = "",
 				Date = DateTime.Now
 			};
