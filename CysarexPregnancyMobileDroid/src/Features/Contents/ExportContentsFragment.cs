@@ -445,7 +445,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
         {
             foreach(var qa in qaList)
             {
-                var inputProp = new ContentDto();
+                var content = new ContentDto();
                 var textProp = new TextProperties
                 {
                     Label = qa.Question,
@@ -455,8 +455,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
                     Key = "custom-question",
                 };
                 
-                inputProp.Properties = textProp;
-                contentList.Add(inputProp);
+                content.Properties = textProp;
+                contentList.Add(content);
             }
         }
 

@@ -48,7 +48,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
                 if (Properties.IncludeTime)
                 {
                     int convHourInt = datevalue.Hour;
-                    string convMinuteInt = datevalue.Minute.ToString();
+                    string convMinuteText = datevalue.Minute.ToString();
                     var PM = false;
                     if (convHourInt >= 18 || convHourInt < 6)
                     {
@@ -71,10 +71,10 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
 
                     if (datevalue.Minute < 10)
                     {
-                        convMinuteInt = "0" + convMinuteInt;
+                        convMinuteText = "0" + convMinuteText;
                     }
 
-                    editText.Text += ", " + convHourInt.ToString() + ":" + convMinuteInt;
+                    editText.Text += ", " + convHourInt.ToString() + ":" + convMinuteText;
 
                     if (PM)
                     {
@@ -101,7 +101,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
             string amOrPM = "AM";
 
             int hourInt = e.HourOfDay;
-            string minuteInt = e.Minute.ToString();
+            string minuteText = e.Minute.ToString();
 
             if (hourInt > 12)
             {
@@ -117,13 +117,13 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
                 hourInt = 12;
             }
 
-            if (Convert.ToInt32(minuteInt) < 10)
+            if (Convert.ToInt32(minuteText) < 10)
             {
-                minuteInt = "0" + minuteInt;
+                minuteText = "0" + minuteText;
             }
 
             time = e;
-            editText.Text = editText.Text + ", " + hourInt.ToString() + ":" + minuteInt + " " + amOrPM;
+            editText.Text = editText.Text + ", " + hourInt.ToString() + ":" + minuteText + " " + amOrPM;
         }
 
         void OnDateSet(object sender, DatePickerDialog.DateSetEventArgs e)

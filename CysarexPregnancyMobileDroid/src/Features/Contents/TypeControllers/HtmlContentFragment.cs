@@ -101,7 +101,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
 
             this.needsPadding = !markup.Contains("class=\"tinted\"");
 
-            var css = @"
+            var html = @"
             <html>
                 <head>
                     <meta name='viewport' content='width=device-width'>
@@ -115,7 +115,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
                 </body>
             </html>";
 
-            this.webView.LoadDataWithBaseURL("file:///android_asset/", css, "text/html; charset=utf-8", "UTF-8", null);
+            this.webView.LoadDataWithBaseURL("file:///android_asset/", html, "text/html; charset=utf-8", "UTF-8", null);
 
             if (this.needsPadding)
             {
