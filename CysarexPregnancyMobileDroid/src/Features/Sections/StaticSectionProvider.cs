@@ -116,7 +116,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
 
             topTabBarFragment.AddTab("Add Diaper Change", App.Resolve<DiaperLogFragment>());
             var formResult = this.mediator.Request(new GetFormResponseQuery("number-of-babies", false));
-            var expectedTwinsResult = Convert.ToInt32(formResult);
+            var numberOfBabies = Convert.ToInt32(formResult);
 
             if (App.User.NumberOfBabies > 1)
                 topTabBarFragment.AddTab($"View History", App.Resolve<LogFilterFragment<DiaperChange>>());
@@ -151,7 +151,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
             topTabBarFragment.AddTab("Add Feeding Log", App.Resolve<FeedingLogFragment>());
 
             var formResult = this.mediator.Request(new GetFormResponseQuery("number-of-babies", false));
-            var expectedTwinsResult = Convert.ToInt32(formResult);
+            var numberOfBabies = Convert.ToInt32(formResult);
 
             if (App.User.NumberOfBabies > 1)
                 topTabBarFragment.AddTab("View History", App.Resolve<LogFilterFragment<FeedingSession>>());
@@ -188,11 +188,11 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
 
         private void HandleHealthyLifestyleChanges(string sectionName)
         {
-            var lifecleChangesFragment = App.Resolve<SimpleLogCrudFragment<LifestyleChange>>();
+            var lifestyleChangesFragment = App.Resolve<SimpleLogCrudFragment<LifestyleChange>>();
 
-            lifecleChangesFragment.Initialize("Add Healthy Lifestyle Change");
+            lifestyleChangesFragment.Initialize("Add Healthy Lifestyle Change");
 
-            this.ShowFragmentWithEmptyState<LifestyleChange>(sectionName, lifecleChangesFragment);
+            this.ShowFragmentWithEmptyState<LifestyleChange>(sectionName, lifestyleChangesFragment);
         }
 
         private void HandleImportantPhoneNumbers(string sectionName)

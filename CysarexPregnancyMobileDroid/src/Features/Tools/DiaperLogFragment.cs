@@ -272,11 +272,11 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             var diaperList = this.GetDiaperChanges();
             List<DiaperChange> babyDiaperList = new List<DiaperChange>();
 
-            foreach (var i in diaperList)
+            foreach (var diaperChange in diaperList)
             {
-                if (babyNumber == i.Baby)
+                if (babyNumber == diaperChange.Baby)
                 {
-                    babyDiaperList.Add(i);
+                    babyDiaperList.Add(diaperChange);
                 }
             }
 

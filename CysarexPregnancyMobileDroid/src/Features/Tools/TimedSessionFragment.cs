@@ -99,8 +99,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             this.timeSpan = new TimeSpan(0, minutes, seconds);
             if (!App.PumpTrackerPaused)
             {
-                var addit = DateTime.UtcNow - App.PumpTrackerDate;
-                this.timeSpan = this.timeSpan + addit;
+                var timePassed = DateTime.UtcNow - App.PumpTrackerDate;
+                this.timeSpan = this.timeSpan + timePassed;
                 timer.Enabled = true;
                 timer.Start();
             }
