@@ -88,9 +88,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
 
         string GetFormattedResponse(InputProperties inputProps)
         {
-            var displayText = FormHelper.FormatResponse(inputProps, inputHandler.GetValue(inputProps.Key));
-
-            return displayText;
+            return FormHelper.FormatResponse(inputProps, inputHandler.GetValue(inputProps.Key));
         }
 
         async void HandleExportClicked(object sender, EventArgs e)
@@ -447,7 +445,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
         {
             foreach(var qa in qaList)
             {
-                var inputProp = new ContentDto();
+                var content = new ContentDto();
                 var textProp = new TextProperties
                 {
                     Label = qa.Question,
@@ -457,8 +455,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents
                     Key = "custom-question",
                 };
                 
-                inputProp.Properties = textProp;
-                contentList.Add(inputProp);
+                content.Properties = textProp;
+                contentList.Add(content);
             }
         }
 
