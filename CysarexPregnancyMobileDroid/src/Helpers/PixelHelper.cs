@@ -15,8 +15,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Helpers
         public static int PixelsFromDisplayPoints(Context context, float displayPoints)
         {
             var metrics = context.Resources.DisplayMetrics;
-            var result = Math.Round((double)(displayPoints * metrics.Density));
-            return (int)result;
+            return (int)Math.Round(displayPoints * metrics.Density);
         }
         /// <summary>
         /// Calculates the display point converion from pixels.
@@ -27,8 +26,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Helpers
         public static int DisplayPointsFromPixels(Context context, float pixels)
         {
             var metrics = context.Resources.DisplayMetrics;
-            var result = Math.Round((double)(pixels / metrics.Density));
-            return (int)result;
+            return (int)Math.Round(pixels / metrics.Density);
 
         }
     }
