@@ -8,6 +8,7 @@
       using Envoc.Core.Common.Commands;
       using Envoc.Core.Common.Queries;
       using Cysarex.Pregnancy.Mobile.Core.Features.Sections;
+      using Cysarex.Pregnancy.Mobile.Core.Features.WeekByWeek;
       using Environment = System.Environment;
       using Cysarex.Pregnancy.Mobile.Core.Extensions;
 
@@ -34,14 +35,14 @@
 
               // More than 41 whole weeks means days is at least 294. The next check catches days
               // below 28, including the negative value when the count is 0, since -1 / 7 is 0.
-              if (weeks > 41)
+              if (weeks > WeekByWeekHelper.TotalWeeks)
               {
-                  return $"You are over {41} weeks pregnant.";
+                  return $"You are over {WeekByWeekHelper.TotalWeeks} weeks pregnant.";
               }
 
-              if (weeks < 4)
+              if (weeks < WeekByWeekHelper.StartWeek)
               {
-                  return $"You are less than {4} weeks pregnant.";
+                  return $"You are less than {WeekByWeekHelper.StartWeek} weeks pregnant.";
               }
 
               // The singular form is used only for exactly one leftover day. When extraDays is 0

@@ -173,8 +173,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
             await DisplayWebContent();
             GetImageNames();
             
-            weekByWeekSubHeader.Visibility = currentWeek > 41 ? ViewStates.Gone : ViewStates.Visible;
-            babyPhoto.Visibility = currentWeek > 41 ? ViewStates.Visible : ViewStates.Gone;
+            weekByWeekSubHeader.Visibility = currentWeek > WeekByWeekHelper.TotalWeeks ? ViewStates.Gone : ViewStates.Visible;
+            babyPhoto.Visibility = currentWeek > WeekByWeekHelper.TotalWeeks ? ViewStates.Visible : ViewStates.Gone;
 
             if (babyIsBorn)
             {
@@ -489,8 +489,8 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Sections
             imageAdapter.Update(GetImageIds(imageNames));
             viewPager.Adapter = imageAdapter;
 
-            weekByWeekSubHeader.Visibility = week > 41 ? ViewStates.Gone : ViewStates.Visible;
-            babyPhoto.Visibility = week > 41 ? ViewStates.Visible : ViewStates.Gone;
+            weekByWeekSubHeader.Visibility = week > WeekByWeekHelper.TotalWeeks ? ViewStates.Gone : ViewStates.Visible;
+            babyPhoto.Visibility = week > WeekByWeekHelper.TotalWeeks ? ViewStates.Visible : ViewStates.Gone;
             viewPager.Visibility = (babyPhoto.Visibility == ViewStates.Visible) ? ViewStates.Gone : ViewStates.Visible;
 
             ConfigureDynamicButtons(currentWeek);
