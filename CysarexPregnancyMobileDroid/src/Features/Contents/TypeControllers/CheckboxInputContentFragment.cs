@@ -26,15 +26,15 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Contents.TypeControllers
         protected override void Configure()
         {
             this.checkboxImageButton.SetTitle(Properties.Label);
-            this.checkboxImageButton.ViewClicked += HandleCheckImageImageButtonClicked;
+            this.checkboxImageButton.ViewClicked += HandleCheckboxImageButtonClicked;
         }
 
         protected override void Deconfigure()
         {
-            this.checkboxImageButton.ViewClicked -= HandleCheckImageImageButtonClicked;
+            this.checkboxImageButton.ViewClicked -= HandleCheckboxImageButtonClicked;
         }
 
-        private void HandleCheckImageImageButtonClicked(object sender, EventArgs e)
+        private void HandleCheckboxImageButtonClicked(object sender, EventArgs e)
         {
             ValueChanged(this.checkboxImageButton.Selected.ToString());
         }

@@ -381,18 +381,18 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.ApprovedMedication
             imageView.LayoutParameters.Height = dm.HeightPixels;
             
 
-            imageView.Click += DimissDialog;
+            imageView.Click += DismissDialog;
 
             return view;
         }
-        void DimissDialog(object sender, EventArgs e)
+        void DismissDialog(object sender, EventArgs e)
         {
             if (imageView != null)
             {
                 ((BitmapDrawable)imageView.Drawable).Bitmap.Recycle();
             }
             this.Dismiss();
-            imageView.Click -= DimissDialog;
+            imageView.Click -= DismissDialog;
         }
         void CreatePhotoDirectory()
         {

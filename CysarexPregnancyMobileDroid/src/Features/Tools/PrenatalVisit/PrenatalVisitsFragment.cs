@@ -192,9 +192,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.PrenatalVisit
 
             if (questionAndAnswerList != null)
             {
-                // Get the exisiting ids so I do not add twice
-                var exisitingIds = (from x in this.questionsAndAnswersList select x.Id);
-                var items = (from x in questionAndAnswerList where !exisitingIds.Contains(x.Id) select x);
+                // Get the existing ids so I do not add twice
+                var existingIds = (from x in this.questionsAndAnswersList select x.Id);
+                var items = (from x in questionAndAnswerList where !existingIds.Contains(x.Id) select x);
                 this.questionsAndAnswersList.AddRange(items);
             }
         }
