@@ -58,9 +58,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.Logs
 
             //Find out how many babies are there
             var answer = (Mediator.Request<string>(new GetFormResponseQuery("number-of-babies")));
-            Int32 parsedValue = System.Convert.ToInt32(answer);
+            Int32 numberOfBabies = System.Convert.ToInt32(answer);
             int textSize = (Resources.DisplayMetrics.WidthPixels / 40);
-            for (int i = 0; i < parsedValue; i++){
+            for (int i = 0; i < numberOfBabies; i++){
                 var logFilter = logConfiguration.Filters[i];
 
                 var button = new Button(Context)

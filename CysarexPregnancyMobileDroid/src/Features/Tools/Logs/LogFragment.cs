@@ -217,9 +217,9 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.Logs
 
         private void DeleteAllEntries()
         {
-            var alert = LogRefreshHelper.GetLogRefresh();
+            var logRefresh = LogRefreshHelper.GetLogRefresh();
 
-            if (alert == false)
+            if (logRefresh == false)
             {
                 LogRefreshHelper.SetLogRefresh(true);
                 if (this.configuration.Title == Resources.GetText(Resource.String.ContractionLogTitle))
