@@ -212,14 +212,14 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
                 var babyButton = new Button(Context)
                 {
                     LayoutParameters = layoutParams,
-                    TextSize = (float)PixelHelper.DisplayPointsFromPixels(Context, fontSize),
+                    TextSize = PixelHelper.DisplayPointsFromPixels(Context, fontSize),
                     Text = names[i],
                 };
                 
                 buttons.Add(babyButton);
 
                 babyButton.SetBackgroundResource(Resource.Drawable.BabyButtonDeselected);
-                babyButton.SetTextColor(new Android.Graphics.Color((int)ColorHelper.GetColorResource(Context, Resource.Color.textDarkGrey)));
+                babyButton.SetTextColor(new Android.Graphics.Color(ColorHelper.GetColorResource(Context, Resource.Color.textDarkGrey)));
                 babyButton.SetAllCaps(false);
                 buttonContainer.AddView(babyButton);
                 babyButton.Tag = i.ToString();
@@ -227,13 +227,13 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
                 {
                     ResetAllButtons();
                     babyButton.SetBackgroundResource(Resource.Drawable.BabyButtonSelected);
-                    babyButton.SetTextColor(new Android.Graphics.Color((int)ColorHelper.GetColorResource(Context, Resource.Color.white)));
+                    babyButton.SetTextColor(new Android.Graphics.Color(ColorHelper.GetColorResource(Context, Resource.Color.white)));
                     currentBaby = Convert.ToInt32(babyButton.Tag.ToString());
                 };
             }
 
             buttons[currentBaby].SetBackgroundResource(Resource.Drawable.BabyButtonSelected);
-            buttons[currentBaby].SetTextColor(new Android.Graphics.Color((int)ColorHelper.GetColorResource(Context, Resource.Color.white)));
+            buttons[currentBaby].SetTextColor(new Android.Graphics.Color(ColorHelper.GetColorResource(Context, Resource.Color.white)));
         }
 
         private void ResetAllButtons()
@@ -241,7 +241,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools
             foreach (var button in buttons)
             {
                 button.SetBackgroundResource(Resource.Drawable.BabyButtonDeselected);
-                button.SetTextColor(new Android.Graphics.Color((int)ColorHelper.GetColorResource(Context, Resource.Color.textDarkGrey)));
+                button.SetTextColor(new Android.Graphics.Color(ColorHelper.GetColorResource(Context, Resource.Color.textDarkGrey)));
             }
         }
 

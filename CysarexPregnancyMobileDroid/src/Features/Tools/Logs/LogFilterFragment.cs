@@ -35,7 +35,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.Logs
             AddSegmentButtons();
             AddLogFragment();
             buttons[currentLog].SetBackgroundResource(Resource.Drawable.SegmentHighlightedBackground);
-            buttons[currentLog].SetTextColor(new Android.Graphics.Color((int)ColorHelper.GetColorResource(Context, Resource.Color.colorBackground)));
+            buttons[currentLog].SetTextColor(new Android.Graphics.Color(ColorHelper.GetColorResource(Context, Resource.Color.colorBackground)));
             return view;
         }
 
@@ -72,7 +72,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.Logs
                 buttons.Add(button);
 
                 button.SetBackgroundResource(Resource.Drawable.SegmentNormalBackground);
-                button.SetTextColor(new Android.Graphics.Color((int)ColorHelper.GetColorResource(Context, Resource.Color.colorPrimary)));
+                button.SetTextColor(new Android.Graphics.Color(ColorHelper.GetColorResource(Context, Resource.Color.colorPrimary)));
                 button.SetAllCaps(false);
 
                 buttonContainer.AddView(button);
@@ -82,7 +82,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.Logs
                 {
                     ResetAllButtons();
                     button.SetBackgroundResource(Resource.Drawable.SegmentHighlightedBackground);
-                    button.SetTextColor(new Android.Graphics.Color((int)ColorHelper.GetColorResource(Context, Resource.Color.colorBackground)));
+                    button.SetTextColor(new Android.Graphics.Color(ColorHelper.GetColorResource(Context, Resource.Color.colorBackground)));
                     logConfiguration.AppliedFilter = logFilter;
                     logFragment.Refresh();
                     currentLog = System.Convert.ToInt32(button.Tag.ToString());
@@ -95,7 +95,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Tools.Logs
             foreach (var item in buttons)
             {
                 item.SetBackgroundResource(Resource.Drawable.SegmentNormalBackground);
-                item.SetTextColor(new Android.Graphics.Color((int)ColorHelper.GetColorResource(Context, Resource.Color.colorPrimary)));
+                item.SetTextColor(new Android.Graphics.Color(ColorHelper.GetColorResource(Context, Resource.Color.colorPrimary)));
             }
         }
 
