@@ -39,7 +39,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Forms
 
             var originalDueDate = App.User.DueDate;
             var originalHasDelivered = App.User.HasDelivered;
-            var originalNumberOfBaby = App.User.NumberOfBabies;
+            var originalNumberOfBabies = App.User.NumberOfBabies;
 
             App.User.Email = userEmail;
             App.User.DueDate = FormHelper.ParseTicksToDate(userDueDateString).ToLocalDateWithoutTime();
@@ -55,7 +55,7 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Forms
                 messenger.Publish<CurrentWeekChangedMessage>();
             }
 
-            if (App.User.NumberOfBabies != originalNumberOfBaby)
+            if (App.User.NumberOfBabies != originalNumberOfBabies)
             {
                 messenger.Publish<ReloadContentsMessage>();
             }

@@ -23,10 +23,10 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.WeekByWeek
 
         public List<SectionNavProperties> Execute(GetWeekByWeekToolLinksQuery request)
         {
-            var toolSections = new[] { "Pregnancy Tools", "Labor Tools", "Baby Tools" };
+            var toolSectionTypes = new[] { "Pregnancy Tools", "Labor Tools", "Baby Tools" };
 
             return context.Set<Section>()
-                            .Where(x => toolSections.Contains(x.Type))
+                            .Where(x => toolSectionTypes.Contains(x.Type))
                             .Where(x => x.StartWeek != 0 && x.EndWeek != 0)
                             .Where(x => request.Week >= x.StartWeek)
                             .Where(x => request.Week <= x.EndWeek)

@@ -19,12 +19,12 @@ namespace Cysarex.Pregnancy.Mobile.Core.Features.Tools.DiaperLog
 
         public string Execute(GetStatusLabelQuery request)
         {
-            var q = context.Set<DiaperChange>();
+            var diaperChanges = context.Set<DiaperChange>();
             // Each match is an exact string comparison, so a record whose Type is none of the
             // three strings is counted nowhere, and the three numbers need not sum to the total.
-            var wet = q.Count(x => x.Type == "Wet");
-            var dirty = q.Count(x => x.Type == "Dirty");
-            var both = q.Count(x => x.Type == "Both");
+            var wet = diaperChanges.Count(x => x.Type == "Wet");
+            var dirty = diaperChanges.Count(x => x.Type == "Dirty");
+            var both = diaperChanges.Count(x => x.Type == "Both");
 
             // For example, 3 wet, 1 dirty and 0 both gives "Wet: 3 • Dirty: 1 • Both: 0".
             return $"Wet: {wet} • Dirty: {dirty} • Both: {both}";
