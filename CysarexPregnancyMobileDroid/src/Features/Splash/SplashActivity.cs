@@ -37,7 +37,7 @@ namespace Cysarex.Pregnancy.Mobile.Droid.Features.Splash
             base.Deconfigure();
         }
 
-        private void SectionsUpdated(SectionsUpdatedMessage obj)
+        private void SectionsUpdated(SectionsUpdatedMessage message)
         {
             Mediator.ExecuteAsync(new ConfigureUserInfoCommand(), (result) =>
             {
